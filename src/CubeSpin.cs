@@ -1,0 +1,101 @@
+using UnityEngine;
+/// <summary>
+/// Each spin phase lasts a fixed 2 s. With speed 45, a phase turns the cube 90 degrees.
+/// </summary>
+[System.Serializable]
+public class CubeSpin : MonoBehaviour
+{
+    public float speed;
+    /// <summary>
+    /// The cycle only starts when spin4 is already true, because only spin4 starts PreAnimate or
+    /// PreAnimate2.
+    /// </summary>
+    public bool spin1;
+    public bool spin2;
+    public bool spin3;
+    public bool spin4;
+    public bool SecondType;
+
+		public System.Collections.IEnumerator Animate ()
+		{
+				spin1 = true;
+				spin2 = false;
+				spin3 = false;
+				spin4 = false;
+				yield return new WaitForSeconds(2);
+				spin1 = false;
+				spin2 = true;
+				spin3 = false;
+				spin4 = false;
+				yield return new WaitForSeconds(2);
+				spin1 = false;
+				spin2 = false;
+				spin3 = true;
+				spin4 = false;
+				yield return new WaitForSeconds(2);
+				spin1 = false;
+				spin2 = false;
+				spin3 = false;
+				spin4 = true;
+				yield return new WaitForSeconds(2);
+		}
+
+		/// <summary>
+		/// Same four rotations as Animate in the order spin3, spin1, spin2, spin4, so the reverse
+		/// yaw comes first.
+		/// </summary>
+		public System.Collections.IEnumerator Animate2 ()
+		{
+				spin1 = false;
+				spin2 = false;
+				spin3 = true;
+				spin4 = false;
+				yield return new WaitForSeconds(2);
+				spin1 = true;
+				spin2 = false;
+				spin3 = false;
+				spin4 = false;
+				yield return new WaitForSeconds(2);
+				spin1 = false;
+				spin2 = true;
+				spin3 = false;
+				spin4 = false;
+				yield return new WaitForSeconds(2);
+				spin1 = false;
+				spin2 = false;
+				spin3 = false;
+				spin4 = true;
+				yield return new WaitForSeconds(2);
+		}
+
+		public System.Collections.IEnumerator PreAnimate ()
+		{
+				yield return new WaitForSeconds(2);
+				StartCoroutine(Animate());
+		}
+
+		public System.Collections.IEnumerator PreAnimate2 ()
+		{
+				yield return new WaitForSeconds(2);
+				StartCoroutine(Animate2());
+		}
+
+		public void Update ()
+		{
+				bool x = true;
+				if (!SecondType && spin4==x)
+				StartCoroutine(PreAnimate());
+				
+				if (spin1)
+				transform.Rotate(Vector3.up * speed * Time.deltaTime);
+				if (spin2)
+				transform.Rotate(Vector3.left * speed * Time.deltaTime);
+				// Negative speed about up turns back the yaw that spin1 applied.
+				if (spin3)
+				transform.Rotate(Vector3.up * -speed * Time.deltaTime);
+				if (spin4)
+				transform.Rotate(Vector3.right * speed * Time.deltaTime);
+				if (SecondType==x && spin4==x)
+				StartCoroutine(PreAnimate2());
+		}
+}

@@ -1,0 +1,55 @@
+using UnityEngine;
+
+[System.Serializable]
+public class EOL : MonoBehaviour {
+	
+	public bool Conditional;
+	public bool ConditionsMet;
+	public int NextLevel;
+	
+	public GameObject MainCamera2;
+
+	public void ConditionsComplete () {
+		
+		ConditionsMet = true;
+	}
+	
+	public void OnTriggerEnter (Collider Hex) {
+	
+	var y = true;
+	HexGUI hexGUI = null;
+	
+	if (Hex.gameObject.CompareTag ("Hex")) {
+		GameObject x = GameObject.Find("Hex in Hex2");
+		hexGUI = MainCamera2.GetComponent("HexGUI") as HexGUI;
+		
+	if (Conditional == false) {
+		
+		// Progress only ever rises, so replaying an earlier level never lowers the saved "Level
+		// Progress".
+		if (PlayerPrefs.GetInt("Level Progress") < NextLevel) {
+		print("LevelProgress status changed +.");
+		PlayerPrefs.SetInt("Level Progress", NextLevel);
+		hexGUI.StartCoroutine(hexGUI.SavedMessage());	
+		}
+	
+	Application.LoadLevel (NextLevel);
+	}
+	}
+	// hexGUI is assigned only when the collider is tagged "Hex", so these unconditional branches
+	// depend on it.
+	if (Conditional == y && ConditionsMet == y) {
+	
+	if (PlayerPrefs.GetInt("Level Progress") < NextLevel) {
+		print("LevelProgress status changed +.");
+		PlayerPrefs.SetInt("Level Progress", NextLevel);
+		hexGUI.StartCoroutine(hexGUI.SavedMessage());		
+		}
+		Application.LoadLevel (NextLevel);
+		}
+		// Conditions not yet met: the GUI is told instead of loading the next level.
+		if (Conditional == y && ConditionsMet == false)
+		hexGUI.EOLaccess();
+	}
+	
+}

@@ -1,0 +1,69 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Elevator : MonoBehaviour {
+	
+	public Transform platform;
+	public GameObject Hex;
+	public bool Off;
+	public bool Container;
+	public float Seconds;
+
+	public void Update () {
+	
+	var PARENTreset = true;
+	
+	// Unparenting repeats every frame while Off is set, not just once.
+	if (Off == PARENTreset) {
+	
+		OffLedge();
+		}
+
+		// Any directional input beyond the 0.01 dead zone releases the rider.
+		if (Input.GetAxis("Horizontal") < -0.01f) {
+		Off = true;
+		}
+		
+		if (Input.GetAxis("Horizontal") > 0.01f) {
+		Off = true;
+		}		
+
+		if (Input.GetAxis("Vertical") < -0.01f) {
+		Off = true;
+		}
+		
+		if (Input.GetAxis("Vertical") > 0.01f) {
+		Off = true;
+		}
+	}
+	
+	public void OnTriggerEnter () {
+		GameObject x = GameObject.Find("Hex in Hex2");
+		ThirdPersonControllerEDIT thirdPersonControllerEDIT = x.GetComponent("ThirdPersonControllerEDIT") as ThirdPersonControllerEDIT;
+		
+		Transform movingplatform = platform;
+		GameObject Hex2 = Hex;
+			
+		// Parenting makes the rider follow the platform's movement without its own input.
+		Hex2.transform.parent = movingplatform.transform;
+		
+		Off=false;
+		
+		if (Container == true)
+		thirdPersonControllerEDIT.CantSpin();
+	}
+	
+	public void OnTriggerExit() {
+	Off = true;
+	}
+	
+	public void OffLedge () {
+	
+	Transform movingplatform2 = platform;
+		GameObject Hex2 = Hex;
+			
+		Hex2.transform.parent =null;
+	
+	}
+
+}

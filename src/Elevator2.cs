@@ -1,0 +1,30 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Elevator2 : MonoBehaviour {
+	
+	public GameObject MainLedge;
+	
+	public LayerMask lineOfSightMask;
+	public float SpotDistance = 5.0f;
+	public bool On;
+
+	public void Update () {
+	
+	var x=true;
+	
+	// GetComponent runs every frame; MainLedge must carry an Elevator component.
+	Elevator Objec = MainLedge.GetComponent("Elevator") as Elevator;
+	
+	RaycastHit hit;
+	var raycastMask = lineOfSightMask;
+	
+		if (Physics.Raycast (transform.position, transform.TransformDirection (Vector3.forward), out hit, SpotDistance, raycastMask)) On = true;
+		else On = false;
+		
+		if (On == x) Objec.enabled = true;
+		
+		if (On == false) Objec.enabled = false;
+		
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public class InstantiateOnTrigger : MonoBehaviour {
+	
+	public Transform prefab;
+	public GameObject Something;
+	public string SomethingElse;
+	
+	public void OnTriggerEnter () {
+		GameObject x = GameObject.Find(SomethingElse);
+		Instantiate (prefab);
+		Instantiate (Something);
+		Instantiate (x);
+	}
+}

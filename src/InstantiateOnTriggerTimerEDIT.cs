@@ -1,0 +1,43 @@
+using UnityEngine;
+
+[System.Serializable]
+public class InstantiateOnTriggerTimerEDIT : MonoBehaviour {
+
+	public GameObject RepeatObject;
+	public bool Repeating;
+	public float Seconds;
+	public float SecondsUntillStart;
+	public string Clone; 
+	
+	public void RepeatInstantiation() {
+	
+	GameObject RepeatObjectEDIT = GameObject.Find(Clone);
+	
+	if (Repeating == true) {
+	
+	Destroy(RepeatObjectEDIT);
+	Instantiate (RepeatObject);
+
+	
+	}
+	}
+	
+	public void OnTriggerEnter (Collider Hex) {
+	if (Hex.gameObject.CompareTag ("Hex")) {
+		GameObject x = GameObject.Find("Hex in Hex2");
+	
+	Repeating = true;
+	
+	// Every entry adds another repeating call; CancelInvoke on exit clears all of them.
+	InvokeRepeating ("RepeatInstantiation", SecondsUntillStart, Seconds);
+	
+	}
+	}
+	
+	public void OnTriggerExit (Collider Hex) {
+	if (Hex.gameObject.CompareTag ("Hex")) {
+	CancelInvoke();
+	}
+	}
+	
+}

@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class QUITgameOnCLICK : MonoBehaviour
+{
+	public QUITgameOnCLICK()
+	{
+	}
+
+	public virtual void OnMouseDown()
+	{
+		// Has no effect inside the editor; only builds close.
+		Application.Quit();
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SaveGameOnContact : MonoBehaviour
+{
+	/// <summary>
+	/// The field initializer reads PlayerPrefs when the object is constructed, not at the time of
+	/// contact.
+	/// </summary>
+	public int Benchmark = PlayerPrefs.GetInt("Level Progress");
+
+	public int SetTo;
+
+	/// <summary>
+	/// Raises saved progress to SetTo only if it goes higher; a lower checkpoint never overwrites
+	/// it.
+	/// </summary>
+	public virtual void OnTriggerEnter()
+	{
+		if (Benchmark < SetTo)
+		{
+			PlayerPrefs.SetInt("Level Progress", SetTo);
+		}
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SpinLedge : MonoBehaviour
+{
+	/// <summary>
+	/// Allows the controller to spin while the "Hex" tagged object is inside the ledge trigger;
+	/// exit takes it away again.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider Hex)
+	{
+		if (Hex.gameObject.CompareTag("Hex"))
+		{
+			// Both lookups use "Hex in Hex2"; only the second is used.
+			GameObject GraphicsHEX = GameObject.Find("Hex in Hex2");
+			GameObject HexinHex2 = GameObject.Find("Hex in Hex2");
+			ThirdPersonControllerEDIT ThirdPersonControllerEDIT = (ThirdPersonControllerEDIT)HexinHex2.GetComponent(typeof(ThirdPersonControllerEDIT));
+			ThirdPersonControllerEDIT.CanSpin();
+		}
+	}
+	
+	public virtual void OnTriggerExit(Collider Hex)
+	{
+		if (Hex.gameObject.CompareTag("Hex"))
+		{
+			GameObject GraphicsHEX = GameObject.Find("Hex in Hex2");
+			GameObject HexinHex2 = GameObject.Find("Hex in Hex2");
+			ThirdPersonControllerEDIT ThirdPersonControllerEDIT = (ThirdPersonControllerEDIT)HexinHex2.GetComponent(typeof(ThirdPersonControllerEDIT));
+			ThirdPersonControllerEDIT.CantSpin();
+		}
+	}
+}
