@@ -7,7 +7,7 @@ using UnityEngine;
 
 public static class Program
 {
-	static GameObject Box(string name, Vector3 position, Vector3 size, bool trigger)
+	public static GameObject Box(string name, Vector3 position, Vector3 size, bool trigger)
 	{
 		GameObject box = new GameObject(name);
 		box.transform.position = position;
@@ -17,7 +17,7 @@ public static class Program
 		return box;
 	}
 
-	static Animation Clips(GameObject target, params string[] names)
+	public static Animation Clips(GameObject target, params string[] names)
 	{
 		Animation animation = (Animation)target.AddComponent(typeof(Animation));
 		foreach (string name in names)
@@ -27,8 +27,17 @@ public static class Program
 		return animation;
 	}
 
-	/// <summary>Level 1: a floor, the land rig, the HUD camera, pickups, a fire enemy and the goal.</summary>
-	public static void BuildLevel1()
+	/// <summary>Blank placeholder art: every Texture field of the HUD gets one named after it.</summary>
+	public static void Textures(MonoBehaviour hud)
+	{
+		foreach (var field in hud.GetType().GetFields().Where(f => f.FieldType == typeof(Texture)))
+		{
+			field.SetValue(hud, new Texture { name = field.Name });
+		}
+	}
+
+	/// <summary>A floor, the land rig, the HUD camera and the goal at z 20.</summary>
+	public static HexGUI LandRig()
 	{
 		Box("Floor", new Vector3(0, -0.5f, 10), new Vector3(10, 1, 30), false);
 		GameObject prefab = new GameObject("HEXprefab");
@@ -58,21 +67,15 @@ public static class Program
 		hud.HEXfbx = fbx;
 		hud.GoalObject = goal;
 		hud.level = 1;
-		hud.btnTexture = new Texture { name = "button" };
-		hud.ItemTexture = new Texture { name = "item" };
-		hud.Health100 = new Texture { name = "Health100" };
-		hud.Health90 = new Texture { name = "Health90" };
-		hud.Health80 = new Texture { name = "Health80" };
-		hud.Health70 = new Texture { name = "Health70" };
-		hud.Health60 = new Texture { name = "Health60" };
-		hud.Health50 = new Texture { name = "Health50" };
-		hud.Health40 = new Texture { name = "Health40" };
-		hud.Health30 = new Texture { name = "Health30" };
-		hud.Health20 = new Texture { name = "Health20" };
-		hud.Health10 = new Texture { name = "Health10" };
-		hud.Health0 = new Texture { name = "Health0" };
+		Textures(hud);
 		eol.MainCamera2 = camera;
+		return hud;
+	}
 
+	/// <summary>Level 1: the land rig with pickups and a fire enemy on the way to the goal.</summary>
+	public static void BuildLevel1()
+	{
+		HexGUI hud = LandRig();
 		for (int i = 0; i < 3; i++)
 		{
 			Box("Item", new Vector3(0, 1, 3 + 2 * i), new Vector3(1, 1, 1), true).AddComponent(typeof(ItemCOLL));
@@ -83,8 +86,8 @@ public static class Program
 		enemy.AddComponent(typeof(AudioSource));
 		Clips(enemy, "idle", "pre attack");
 		FireAttack fire = (FireAttack)enemy.AddComponent(typeof(FireAttack));
-		fire.MainCamera2 = camera;
-		fire.HEXfbx = fbx;
+		fire.MainCamera2 = hud.gameObject;
+		fire.HEXfbx = hud.HEXfbx;
 		fire.FirePrefab = enemy.transform;
 		fire.lineOfSightMask = 1 << 8;
 		fire.SpotDistance = 6;

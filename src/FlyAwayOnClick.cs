@@ -24,11 +24,11 @@ public class FlyAwayOnClick : MonoBehaviour {
 	
 	}
 	
-		public void Awake () {
+		public void Update () {
 	
 	if (On == true) {
 	
-	// 300000 degrees is a whole number of turns plus 120 degrees, so each object ends up rotated
+	// 300000 degrees is a whole number of turns plus 120 degrees, so each frame turns each object
 	// by that remainder.
 	object1.transform.Rotate(Vector3.up * 300000);
 	object2.transform.Rotate(Vector3.up * 300000);

@@ -39,9 +39,8 @@ public class WaterFireAttack : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Reads HexGUI from waterHexCAM each frame; the camera must carry that component or the
-		// hit branch fails.
-		HexGUI hexGUI = (HexGUI)waterHexCAM.GetComponent(typeof(HexGUI));
+		// Reads WaterHexGUI from waterHexCAM each frame, as the water pickups do.
+		WaterHexGUI hexGUI = (WaterHexGUI)waterHexCAM.GetComponent(typeof(WaterHexGUI));
 		RaycastHit hitInfo = default(RaycastHit);
 		LayerMask layerMask = lineOfSightMask;
 		LayerMask layerMask2 = lineOfSightMask2;
