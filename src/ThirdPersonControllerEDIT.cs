@@ -68,8 +68,6 @@ public class ThirdPersonControllerEDIT : MonoBehaviour
 
 	private bool jumpingReachedApex;
 
-	private bool isMoving;
-
 	private float walkTimeStart;
 
 	private float lastJumpButtonTime = -10f;
@@ -131,7 +129,6 @@ public class ThirdPersonControllerEDIT : MonoBehaviour
 		Vector3 right = new Vector3(forward.z, 0, -forward.x);
 		float v = Input.GetAxisRaw("Vertical");
 		float h = Input.GetAxisRaw("Horizontal");
-		isMoving = System.Math.Abs(h) > 0.1f || System.Math.Abs(v) > 0.1f;
 		Vector3 targetDirection = h * right + v * forward;
 		if (targetDirection != Vector3.zero)
 		{

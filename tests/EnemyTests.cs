@@ -17,6 +17,16 @@ public class EnemyTests : Play
 		return enemy;
 	}
 
+	/// <summary>A land fire enemy at z that hurts through the HUD and plays on HEXfbx.</summary>
+	FireAttack Fire(float z)
+	{
+		FireAttack fire = Enemy<FireAttack>(z);
+		fire.MainCamera2 = hud.gameObject;
+		fire.HEXfbx = hud.HEXfbx;
+		fire.FirePrefab = fire.transform;
+		return fire;
+	}
+
 	/// <summary>Steps until the enemy is gone; the frame of the hit is the last one stepped.</summary>
 	static void UntilGone(Component enemy)
 	{
@@ -30,10 +40,7 @@ public class EnemyTests : Play
 	public void FireEnemySpotsHexMovesInHurtsAndIsRemoved()
 	{
 		Land();
-		FireAttack fire = Enemy<FireAttack>(5);
-		fire.MainCamera2 = hud.gameObject;
-		fire.HEXfbx = hud.HEXfbx;
-		fire.FirePrefab = fire.transform;
+		FireAttack fire = Fire(5);
 		Host.Step(2);
 		Assert.True(fire.transform.position.z < 5);
 		Assert.True(fire.animation.IsPlaying("pre attack") && Get<AudioSource>(fire.gameObject).enabled);
@@ -48,10 +55,7 @@ public class EnemyTests : Play
 	public void HatkickEnemyHoldsHexUnlessFire1IsHeld()
 	{
 		Land();
-		FireAttack hatkick = Enemy<FireAttack>(0.8f);
-		hatkick.MainCamera2 = hud.gameObject;
-		hatkick.HEXfbx = hud.HEXfbx;
-		hatkick.FirePrefab = hatkick.transform;
+		FireAttack hatkick = Fire(0.8f);
 		hatkick.Hatkick = true;
 		hatkick.translation = 0;
 		Wait(0.6f);
@@ -67,9 +71,8 @@ public class EnemyTests : Play
 	public void PowerBallCarriesTheFireEnemyOffAndRemovesItAfterASecond()
 	{
 		Land();
-		FireAttack fire = Enemy<FireAttack>(5);
+		FireAttack fire = Fire(5);
 		fire.transform.rotation = Quaternion.identity;
-		fire.MainCamera2 = hud.gameObject;
 		fire.FirePrefab = new GameObject("FirePrefab").transform;
 		Get<ThirdPersonControllerEDIT>(hex).EnemyIsActive();
 		GameObject ball = Body("Icosphere", new Vector3(3, 1, 3));

@@ -108,7 +108,7 @@ namespace UnityEngine
 	{
 	}
 
-	public class Texture : Object
+	public sealed class Texture : Object
 	{
 	}
 

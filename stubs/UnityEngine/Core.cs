@@ -234,9 +234,9 @@ namespace UnityEngine
 		}
 	}
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions { DontRequireReceiver }
 
-	public enum WrapMode { Default, Once, Loop }
+	public enum WrapMode { Once = 1, Loop = 2 }
 
 	[Flags]
 	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4, CollidedBelow = 4 }
