@@ -86,6 +86,14 @@ public class PlayerTests : Play
 		Press("Fire1");
 		Wait(0.5f);
 		Assert.True(hex.transform.position.z > z);
+		Host.SetButton("Jump", true);
+		Wait(0.5f);
+		Host.SetButton("Jump", false);
+		Host.Step();
+		Assert.True(hex.transform.position.y > 1.5f);
+		z = hex.transform.position.z;
+		Wait(0.5f);
+		Assert.True(hex.transform.position.z > z + 0.5f);
 	}
 
 	[Theory]

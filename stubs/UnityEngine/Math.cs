@@ -36,10 +36,15 @@ namespace UnityEngine
 			new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 
 		/// <summary>Turns current toward target by at most maxRadiansDelta and moves its length
-		/// toward target's by at most maxMagnitudeDelta.</summary>
+		/// toward target's by at most maxMagnitudeDelta. A zero current moves straight toward
+		/// target by at most maxMagnitudeDelta.</summary>
 		public static Vector3 RotateTowards(Vector3 current, Vector3 target, float maxRadiansDelta, float maxMagnitudeDelta)
 		{
 			float from = current.magnitude, to = target.magnitude;
+			if (from < 1e-5f)
+			{
+				return to <= maxMagnitudeDelta ? target : target * (maxMagnitudeDelta / to);
+			}
 			Vector3 u = current.normalized, v = target.normalized;
 			float angle = (float)Math.Acos(Mathf.Clamp(Dot(u, v), -1, 1));
 			Vector3 axis = Cross(u, v);
