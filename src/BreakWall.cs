@@ -46,9 +46,10 @@ public class BreakWall : MonoBehaviour
 			{
 				AudioSource.PlayClipAtPoint(sound, transform.position, soundVolume);
 			}
-			// The ray can keep hitting until the wall is destroyed, so several coroutines and
-			// sounds may start.
+			// The ray can keep hitting until the wall is destroyed, so this stops casting; the
+			// break goes on, since disabling a script does not stop its coroutines.
 			StartCoroutine_Auto(WallBreaking());
+			enabled = false;
 		}
 	}
 }

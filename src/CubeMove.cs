@@ -28,6 +28,11 @@ public class CubeMove : MonoBehaviour
     public string Animation2;
     public string Animation3;
     public string Animation4;
+    /// <summary>
+    /// Set while a PreAnimate, PreAnimate2 or AnimationPreAnimate waits, so the frames of one stopped
+    /// phase start only one next pass.
+    /// </summary>
+    private bool Pending;
 
     /// <summary>
     /// The parameter hides the TaggedAsLedge field. Stopped is never cleared in this class, so one
@@ -114,20 +119,32 @@ public class CubeMove : MonoBehaviour
 
 		public System.Collections.IEnumerator PreAnimate ()
 		{
+				if (Pending)
+				yield break;
+				Pending = true;
 				yield return new WaitForSeconds(StoppedSeconds);
+				Pending = false;
 				// The extra StoppedSeconds wait comes before the next pass starts at move1.
 				StartCoroutine(Animate());
 		}
 
 		public System.Collections.IEnumerator PreAnimate2 ()
 		{
+				if (Pending)
+				yield break;
+				Pending = true;
 				yield return new WaitForSeconds(StoppedSeconds);
+				Pending = false;
 				StartCoroutine(Animate2());
 		}
 
 		public System.Collections.IEnumerator AnimationPreAnimate ()
 		{
+				if (Pending)
+				yield break;
+				Pending = true;
 				yield return new WaitForSeconds(StoppedSeconds);
+				Pending = false;
 				StartCoroutine(AnimationAnimate());
 		}
 

@@ -15,6 +15,11 @@ public class CubeSpin : MonoBehaviour
     public bool spin3;
     public bool spin4;
     public bool SecondType;
+    /// <summary>
+    /// Set while PreAnimate or PreAnimate2 waits, so the frames of one spin4 phase start only one
+    /// next cycle.
+    /// </summary>
+    private bool Pending;
 
 		public System.Collections.IEnumerator Animate ()
 		{
@@ -70,13 +75,21 @@ public class CubeSpin : MonoBehaviour
 
 		public System.Collections.IEnumerator PreAnimate ()
 		{
+				if (Pending)
+				yield break;
+				Pending = true;
 				yield return new WaitForSeconds(2);
+				Pending = false;
 				StartCoroutine(Animate());
 		}
 
 		public System.Collections.IEnumerator PreAnimate2 ()
 		{
+				if (Pending)
+				yield break;
+				Pending = true;
 				yield return new WaitForSeconds(2);
+				Pending = false;
 				StartCoroutine(Animate2());
 		}
 

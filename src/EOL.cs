@@ -35,9 +35,7 @@ public class EOL : MonoBehaviour {
 	
 	Application.LoadLevel (NextLevel);
 	}
-	}
-	// hexGUI is assigned only when the collider is tagged "Hex", so these unconditional branches
-	// depend on it.
+	// Like the branch above, these run only for Hex, once hexGUI is found.
 	if (Conditional == y && ConditionsMet == y) {
 	
 	if (PlayerPrefs.GetInt("Level Progress") < NextLevel) {
@@ -50,6 +48,7 @@ public class EOL : MonoBehaviour {
 		// Conditions not yet met: the GUI is told instead of loading the next level.
 		if (Conditional == y && ConditionsMet == false)
 		hexGUI.EOLaccess();
+	}
 	}
 	
 }

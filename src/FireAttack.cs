@@ -32,6 +32,17 @@ public class FireAttack : MonoBehaviour
 
 	public bool InView;
 
+	/// <summary>
+	/// Set from the first frame of a contact until the player leaves hitdistance, so one contact
+	/// starts one HatHold.
+	/// </summary>
+	private bool Grabbing;
+
+	/// <summary>
+	/// Set when the power ball layer is first hit, so the sound and Destroyed start once.
+	/// </summary>
+	private bool Destroying;
+
 	public FireAttack()
 	{
 		soundVolume = 100f;
@@ -109,9 +120,11 @@ public class FireAttack : MonoBehaviour
 		{
 			if (Hatkick)
 			{
-				// Runs every frame the player stays within hitdistance, so several HatHold
-				// coroutines can overlap.
-				StartCoroutine(HatHold());
+				if (!Grabbing)
+				{
+					StartCoroutine(HatHold());
+				}
+				Grabbing = true;
 				HEXfbx.animation.Play("held");
 				animation.Play("grab");
 			}
@@ -126,16 +139,24 @@ public class FireAttack : MonoBehaviour
 				UnityEngine.Object.Destroy(this.gameObject);
 			}
 		}
-		// The power ball layer check starts Destroyed each frame it hits, so the coroutine may run
-		// repeatedly before the object is gone.
+		else
+		{
+			Grabbing = false;
+		}
+		// The power ball layer check keeps InView off each frame it hits; the sound and Destroyed
+		// start on the first of them only.
 		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, 1f, layerMask2.value))
 		{
 			InView = false;
-			if (DESTROYEDsound)
+			if (!Destroying)
 			{
-				AudioSource.PlayClipAtPoint(DESTROYEDsound, transform.position, soundVolume);
+				Destroying = true;
+				if (DESTROYEDsound)
+				{
+					AudioSource.PlayClipAtPoint(DESTROYEDsound, transform.position, soundVolume);
+				}
+				StartCoroutine(Destroyed());
 			}
-			StartCoroutine(Destroyed());
 		}
 		if (InView == true)
 		{

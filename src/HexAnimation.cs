@@ -38,9 +38,11 @@ public class HexAnimation : MonoBehaviour {
 	public bool LadderActive;
 	
 	public virtual void  Start () {
-		// Every clip loops unless set otherwise here; only gothit plays once.
+		// Every clip loops unless set otherwise here; gothit and powerball play once, so the
+		// power-ball clip on its higher layer does not cover the base clips after its throw.
 		animation.wrapMode = WrapMode.Loop;
 		animation["gothit"].wrapMode = WrapMode.Once;
+		animation["powerball"].wrapMode = WrapMode.Once;
 		// Powerball on layer 2 outranks jumping on layer 1, which outranks walking, idle and climb
 		// on layer 0. Play only stops clips on its own layer, so a jump or power-ball plays over
 		// the running locomotion clip.
@@ -179,7 +181,7 @@ public class HexAnimation : MonoBehaviour {
 		if (Input.GetAxis("ZAxis") < 0.001f )
 			Creeping = false;
 		if (GroundAnimate) {
-			if (!(Running) && !(Creeping) && !(Jumping) && !(Powerballing)) {
+			if ((!(SprintAbility) || (!(Running) && !(Creeping))) && !(Jumping) && !(Powerballing)) {
 				
 				// Every clip's speed becomes 1.5 times the sum of both raw stick magnitudes. For
 				// example, h = 0.4 and v = 0.6 gives 1.5, and a full diagonal gives 3.0. The four
@@ -269,8 +271,8 @@ public class HexAnimation : MonoBehaviour {
 			}
 			
 				
-			// Without SprintAbility, which is set by CanSprint, a pushed ZAxis also fails the
-			// base-branch test. The current clip and speeds then carry on unchanged.
+			// Without SprintAbility, which is set by CanSprint, a pushed ZAxis has no pace of its
+			// own, and the base branch above plays for it.
 			if (SprintAbility == isTrue) {
 				
 				if (Running == isTrue) {

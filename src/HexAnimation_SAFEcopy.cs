@@ -22,8 +22,9 @@ public class HexAnimation_SAFEcopy : MonoBehaviour
    public void Start()
    {
       animation.wrapMode = WrapMode.Loop;
-		// Everything else loops, and the hit clip plays once and stops.
+		// Everything else loops, and the hit and power-ball clips play once and stop.
 		animation["gothit"].wrapMode = WrapMode.Once;
+		animation["powerball"].wrapMode = WrapMode.Once;
      	// Higher layers take precedence, so powerball on layer 2 overrides jumping on layer 1,
      	// which overrides the base clips.
      	animation["jumping"].layer = 1;
@@ -178,7 +179,8 @@ public void Update () {
 		Creeping = false;
   
 	if (GroundAnimate) {
-	if (Running == false && Creeping == false && Jumping == false && Powerballing == false) {
+	// Before CanSprint, ZAxis has no pace of its own, so this base branch plays for it too.
+	if ((SprintAbility == false || (Running == false && Creeping == false)) && Jumping == false && Powerballing == false) {
 	
 	
 	// Any axis beyond ±0.01 sets every state's speed to 1.5 × (|H| + |V|), e.g. H 0.6, V 0.8 gives

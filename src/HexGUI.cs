@@ -108,9 +108,9 @@ public class HexGUI : MonoBehaviour
 
 	public virtual void Start()
 	{
-		// Reads health saved by the previous scene; if the key was never written, GetInt returns
-		// 0.
-		curHealth = PlayerPrefs.GetInt("Current Health");
+		// Reads health saved by the previous scene; if the key was never written, health starts
+		// at maxHealth.
+		curHealth = PlayerPrefs.GetInt("Current Health", maxHealth);
 		if (ItemsTracked)
 		{
 			ItemCount = PlayerPrefs.GetInt("ItemCount");
@@ -287,9 +287,8 @@ public class HexGUI : MonoBehaviour
 			}
 			Paused--;
 		}
-		// Only values of 2 and above are saved; 1 or 0 leave the old value unless the branches
-		// below overwrite it.
-		if (curHealth > 1)
+		// Values of 1 and above are saved; 0 is saved as 30 by the branches below.
+		if (curHealth > 0)
 		{
 			PlayerPrefs.SetInt("Current Health", curHealth);
 		}

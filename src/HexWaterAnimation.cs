@@ -41,9 +41,12 @@ public class HexWaterAnimation : MonoBehaviour
 
     public virtual void Start()
     {
-        // Loop is the default for every clip. "gothit" is then switched to play a single time.
+        // Loop is the default for every clip. "gothit", "powerball" and "jumping" are then
+        // switched to play a single time, so the swim and idle clips show again after them.
         animation.wrapMode = WrapMode.Loop;
         animation["gothit"].wrapMode = WrapMode.Once;
+        animation["powerball"].wrapMode = WrapMode.Once;
+        animation["jumping"].wrapMode = WrapMode.Once;
         // Higher layers take priority when blending, so "jumping" (layer 2) overrides "powerball"
         // (layer 1), which overrides the layer 0 swim and idle clips.
         animation["powerball"].layer = 1;

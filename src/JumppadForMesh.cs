@@ -34,7 +34,7 @@ public class JumppadForMesh : MonoBehaviour
 	/// Adds a MeshCollider if none is present, then marks the collider as a trigger so
 	/// OnTriggerEnter fires.
 	/// </summary>
-	public virtual void Reset(object InvokeRepeating)
+	public virtual void Reset()
 	{
 		if (RuntimeServices.EqualityOperator(((object)collider), null))
 		{

@@ -127,11 +127,15 @@ public class LadderSimplified : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Any trigger exit resumes gravity and returns to the ground animation, regardless of which
-	/// collider left.
+	/// Hex leaving the trigger resumes gravity and returns to the ground animation; other colliders
+	/// leaving change nothing.
 	/// </summary>
-	public virtual void OnTriggerExit()
+	public virtual void OnTriggerExit(Collider Hex)
 	{
+		if (!Hex.gameObject.CompareTag("Hex"))
+		{
+			return;
+		}
 		GameObject GraphicsHEX = GameObject.Find("HEXfbx");
 		GameObject HexinHex2 = GameObject.Find("Hex in Hex2");
 		HexAnimation HexAnimation = (HexAnimation)GraphicsHEX.GetComponent(typeof(HexAnimation));

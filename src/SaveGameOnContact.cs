@@ -5,8 +5,8 @@ using UnityEngine;
 public class SaveGameOnContact : MonoBehaviour
 {
 	/// <summary>
-	/// The field initializer reads PlayerPrefs when the object is constructed, not at the time of
-	/// contact.
+	/// The field initializer reads PlayerPrefs when the object is constructed; each contact reads
+	/// it again, so progress saved since then counts.
 	/// </summary>
 	public int Benchmark = PlayerPrefs.GetInt("Level Progress");
 
@@ -18,6 +18,7 @@ public class SaveGameOnContact : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter()
 	{
+		Benchmark = PlayerPrefs.GetInt("Level Progress");
 		if (Benchmark < SetTo)
 		{
 			PlayerPrefs.SetInt("Level Progress", SetTo);

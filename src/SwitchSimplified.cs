@@ -15,8 +15,8 @@ public class SwitchSimplified : MonoBehaviour {
 
 
 	/// <summary>
-	/// Raycasts forward every frame; any hit within hitdistance on the mask fires the whole switch
-	/// sequence.
+	/// Raycasts forward every frame; the first hit within hitdistance on the mask fires the whole
+	/// switch sequence.
 	/// </summary>
 	public void Update () {
 	
@@ -41,6 +41,8 @@ public class SwitchSimplified : MonoBehaviour {
 			// The switch object is removed only after the clip length, so the press animation can
 			// finish.
 			Destroy (THISswitch, animation.clip.length);
+			// The ray can keep hitting until then, so the switch stops casting after one press.
+			enabled = false;
 			
 			}
 	}

@@ -26,6 +26,10 @@ public class SwitchTimer : MonoBehaviour {
 	public LayerMask lineOfSightMask;
 	public float hitdistance = 0.4f;
 	public float Seconds;
+	/// <summary>
+	/// Set while a TIMER runs, so a ray that stays on the switch starts only one.
+	/// </summary>
+	private bool Timing;
 		
 	public void Update () {
 		
@@ -64,7 +68,8 @@ public class SwitchTimer : MonoBehaviour {
 			AudioSource.PlayClipAtPoint (sound, transform.position, soundVolume);
 	}
 
-	// A new TIMER coroutine starts on every frame the ray hits, so holding contact stacks timers.
+	// Once a TIMER has run out, a ray still on the switch starts the next one.
+	if (!Timing)
 	StartCoroutine(TIMER());
 
 	}
@@ -87,6 +92,7 @@ public class SwitchTimer : MonoBehaviour {
 	/// </summary>
 	public IEnumerator TIMER() {
 
+	Timing = true;
 	GameObject Cloned = GameObject.Find(Clone);
 	Destroy(Cloned);
 	
@@ -102,6 +108,7 @@ public class SwitchTimer : MonoBehaviour {
 	Destroy(Cloned);
 	
 	Set2();
+	Timing = false;
 	}
 	
 	public void Set () {

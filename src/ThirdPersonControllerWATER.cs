@@ -142,7 +142,8 @@ public class ThirdPersonControllerWATER : MonoBehaviour
 	public virtual void DoClimb()
 	{
 		// Each climb branch moves target directly at one unit per second and zeroes speeds and
-		// gravity. With no climb input, fixed values replace the Inspector settings.
+		// gravity. With no climb input, target stays put and fixed values replace the Inspector
+		// settings.
 		if (Input.GetAxis("Vertical") > 0.2f)
 		{
 			target.Translate(0, 1 * Time.deltaTime, 0);
@@ -175,7 +176,7 @@ public class ThirdPersonControllerWATER : MonoBehaviour
 		}
 		else
 		{
-			target.Translate(1 * Time.deltaTime, 0, 0);
+			target.Translate(0, 0, 0);
 			walkSpeed = 8;
 			trotSpeed = 8;
 			runSpeed = 10;
@@ -277,9 +278,9 @@ public class ThirdPersonControllerWATER : MonoBehaviour
 
 	public virtual void ApplyWallJump()
 	{
-		// While touching nothing, this tracks the current time. On contact it holds the last free
-		// moment, and a jump press within wallJumpTimeout (0.15 s) of it counts.
-		if (collisionFlags == CollisionFlags.None)
+		// While touching only a wall, this tracks the current time, and a jump press within
+		// wallJumpTimeout (0.15 s) of the last such contact counts.
+		if (collisionFlags == CollisionFlags.Sides)
 		{
 			touchWallJumpTime = Time.time;
 		}
@@ -602,7 +603,7 @@ public class ThirdPersonControllerWATER : MonoBehaviour
 			}
 			if (IsGrounded())
 			{
-				lastGroundedTime = 0;
+				lastGroundedTime = Time.time;
 				inAirVelocity = Vector3.zero;
 				if (jumping)
 				{

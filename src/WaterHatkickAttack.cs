@@ -32,6 +32,17 @@ public class WaterHatkickAttack : MonoBehaviour
 
 	public bool InView;
 
+	/// <summary>
+	/// Set from the first frame of a contact until the player leaves hitdistance, so one contact
+	/// starts one HatHold.
+	/// </summary>
+	private bool Grabbing;
+
+	/// <summary>
+	/// Set when the power ball layer is first hit, so the sound and Destroyed start once.
+	/// </summary>
+	private bool Destroying;
+
 	public WaterHatkickAttack()
 	{
 		soundVolume = 100f;
@@ -106,9 +117,11 @@ public class WaterHatkickAttack : MonoBehaviour
 		{
 			if (Hatkick)
 			{
-				// Started every frame of contact, so several HatHold coroutines can be pending at
-				// once.
-				StartCoroutine(HatHold());
+				if (!Grabbing)
+				{
+					StartCoroutine(HatHold());
+				}
+				Grabbing = true;
 				HEXfbx.animation.Play("held");
 				animation.Play("grab");
 			}
@@ -122,15 +135,24 @@ public class WaterHatkickAttack : MonoBehaviour
 				UnityEngine.Object.Destroy(this.gameObject);
 			}
 		}
-		// Anything on lineOfSightMask2 within 1 unit restarts Destroyed each frame until removal.
+		else
+		{
+			Grabbing = false;
+		}
+		// Anything on lineOfSightMask2 within 1 unit keeps InView off; the sound and Destroyed start
+		// on the first such frame only.
 		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, 1f, layerMask2.value))
 		{
 			InView = false;
-			if (DESTROYEDsound)
+			if (!Destroying)
 			{
-				AudioSource.PlayClipAtPoint(DESTROYEDsound, transform.position, soundVolume);
+				Destroying = true;
+				if (DESTROYEDsound)
+				{
+					AudioSource.PlayClipAtPoint(DESTROYEDsound, transform.position, soundVolume);
+				}
+				StartCoroutine(Destroyed());
 			}
-			StartCoroutine(Destroyed());
 		}
 		if (InView == true)
 		{

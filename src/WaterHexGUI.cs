@@ -91,9 +91,8 @@ public class WaterHexGUI : MonoBehaviour
 
 	public virtual void Start()
 	{
-		// If the key was never written, health starts at 0, and the Update reset sequence then
-		// reloads the level.
-		curHealth = PlayerPrefs.GetInt("Current Health");
+		// If the key was never written, health starts at maxHealth.
+		curHealth = PlayerPrefs.GetInt("Current Health", maxHealth);
 		if (ItemsTracked)
 		{
 			ItemCount = PlayerPrefs.GetInt("ItemCount");
@@ -242,9 +241,8 @@ public class WaterHexGUI : MonoBehaviour
 			}
 			Paused--;
 		}
-		// Saved before this frame's hits and pickups are applied; values of 1 or 0 are not written
-		// by this branch.
-		if (curHealth > 1)
+		// Saved before this frame's hits and pickups are applied; 0 is not written by this branch.
+		if (curHealth > 0)
 		{
 			PlayerPrefs.SetInt("Current Health", curHealth);
 		}

@@ -52,17 +52,24 @@ public class EnemyTests : Play
 	}
 
 	[Fact]
-	public void HatkickEnemyHoldsHexUnlessFire1IsHeld()
+	public void HatkickEnemyHoldsHexOncePerContactUnlessFire1IsHeld()
 	{
 		Land();
+		Host.SetButton("Fire2", true);
 		FireAttack hatkick = Fire(0.8f);
 		hatkick.Hatkick = true;
 		hatkick.translation = 0;
 		Wait(0.6f);
 		Assert.True(Get<ThirdPersonControllerEDIT>(hex).Held);
 		Assert.True(hud.HEXfbx.animation.IsPlaying("held") && hatkick.animation.IsPlaying("grab"));
+		Press("Fire1");
+		Wait(1);
+		Assert.False(Get<ThirdPersonControllerEDIT>(hex).Held);
+		Leave(hex);
 		Host.SetButton("Fire1", true);
-		Host.Step(2);
+		hex.transform.position = new Vector3(0, 1, 0);
+		Wait(0.6f);
+		Assert.True(hatkick.animation.IsPlaying("grab"));
 		Assert.False(Get<ThirdPersonControllerEDIT>(hex).Held);
 		Assert.Equal(100, hud.curHealth);
 	}
@@ -132,6 +139,15 @@ public class EnemyTests : Play
 		UntilGone(hatkick);
 		Host.Step();
 		Assert.Equal(92, gui.curHealth);
+
+		hatkick = Enemy<WaterHatkickAttack>(5);
+		(hatkick.MainCamera2, hatkick.HEXfbx, hatkick.HatkickPrefab) = (gui.gameObject, GameObject.Find("HEXfbx"), hatkick.transform);
+		(hatkick.translation, hatkick.DESTROYEDsound) = (0, new AudioClip());
+		Body("Icosphere", new Vector3(0, 1, 4.4f)).layer = 9;
+		Wait(0.5f);
+		Assert.Single(Host.sounds);
+		Wait(0.6f);
+		Assert.False(hatkick);
 	}
 
 	[Fact]

@@ -29,9 +29,12 @@ public class HudTests : Play
 	}
 
 	[Fact]
-	public void LandHudAtZeroHealthSavesThirtyAndReloadsTheNextFrame()
+	public void LandHudStartsANewGameFullAndAtZeroHealthSavesThirtyAndReloads()
 	{
+		PlayerPrefs.ints.Remove("Current Health");
 		Land();
+		Host.Step();
+		Assert.Equal((100, 0), (hud.curHealth, Application.loadedLevel));
 		hud.level = 5;
 		hud.curHealth = 0;
 		Host.Step();
@@ -198,6 +201,8 @@ public class HudTests : Play
 		Land();
 		eol = Get<EOL>(hud.GoalObject);
 		eol.Conditional = true;
+		Enter(Body("Untagged", Vector3.zero), eol);
+		Assert.Empty(Host.errors);
 		Enter(hex, eol);
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Contains("Must Have 100 Items!", Drawn());
@@ -247,12 +252,16 @@ public class HudTests : Play
 		low.SetTo = 2;
 		SaveGameOnContact high = Trigger<SaveGameOnContact>(new Vector3(-3, 1, 3));
 		high.SetTo = 9;
+		SaveGameOnContact middle = Trigger<SaveGameOnContact>(new Vector3(-3, 1, -3));
+		middle.SetTo = 6;
 		PlayerPrefs.SetInt("ItemCount", 12);
 		ResetItemCount reset = Trigger<ResetItemCount>(new Vector3(3, 1, -3));
 		GameObject body = Body("Untagged", Vector3.zero);
 		Enter(body, low);
 		Assert.Equal(4, PlayerPrefs.GetInt("Level Progress"));
 		Enter(body, high);
+		Assert.Equal(9, PlayerPrefs.GetInt("Level Progress"));
+		Enter(body, middle);
 		Assert.Equal(9, PlayerPrefs.GetInt("Level Progress"));
 		Enter(body, reset);
 		Assert.Equal(0, PlayerPrefs.GetInt("ItemCount"));

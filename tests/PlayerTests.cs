@@ -94,6 +94,19 @@ public class PlayerTests : Play
 		z = hex.transform.position.z;
 		Wait(0.5f);
 		Assert.True(hex.transform.position.z > z + 0.5f);
+		// No wall to jump from in open water: a Jump press there floats no faster than 2 units/s.
+		Host.SetButton("Jump", true);
+		Host.Step();
+		y = hex.transform.position.y;
+		Wait(0.5f);
+		Assert.True(hex.transform.position.y - y <= 1);
+		Host.SetButton("Jump", false);
+		Wait(3);
+		Assert.True(water.IsGroundedWithTimeout());
+		Host.SetAxis("Vertical", 0);
+		float x = water.target.position.x;
+		water.DoClimb();
+		Assert.Equal(x, water.target.position.x);
 	}
 
 	[Theory]
@@ -119,7 +132,8 @@ public class PlayerTests : Play
 		Host.Step();
 		Assert.True(animation.IsPlaying("powerball"));
 		Host.SetButton("Fire1", false);
-		Wait(0.5f);
+		Wait(1);
+		Assert.False(animation.IsPlaying("powerball"));
 		Host.SetButton("Jump", true);
 		Host.Step();
 		Assert.True(animation.IsPlaying("jumping"));
@@ -133,10 +147,14 @@ public class PlayerTests : Play
 		Host.Step();
 		Assert.True(animation.IsPlaying("climbIdle"));
 		script.DoGroundAnimate();
-		script.CanSprint();
-		Host.SetAxis("ZAxis", -1);
+		Host.SetAxis("ZAxis", 1);
 		Host.SetAxis("Vertical", 0.4f);
 		Host.SetAxis("Horizontal", 0.4f);
+		Host.Step();
+		Assert.True(animation.IsPlaying("walking"));
+		Assert.Equal(1.2f, animation["walking"].speed, 3);
+		script.CanSprint();
+		Host.SetAxis("ZAxis", -1);
 		Host.Step();
 		Assert.Equal(2.4f, animation["walking"].speed, 3);
 	}
@@ -158,7 +176,9 @@ public class PlayerTests : Play
 		Assert.True(animation.IsPlaying("idle2") && !animation.IsPlaying("swimming"));
 		Press("Fire1");
 		Assert.True(animation.IsPlaying("powerball"));
-		Wait(0.5f);
+		Press("Jump");
+		Wait(1);
+		Assert.True(animation.IsPlaying("idle2") && !animation.IsPlaying("powerball") && !animation.IsPlaying("jumping"));
 		script.CanSprint();
 		Host.SetAxis("Horizontal", 0.5f);
 		Host.SetAxis("Vertical", 0.5f);
@@ -235,12 +255,13 @@ public class PlayerTests : Play
 		Assert.True(hex.transform.position.y > 1.5f);
 	}
 
+	/// <summary>The editor sends Reset without a value when a pad is added or reset.</summary>
 	[Fact]
 	public void JumpPadResetLeavesATriggerCollider()
 	{
-		Add<Jumppad>(new GameObject("Pad")).Reset();
-		Add<JumppadForMesh>(new GameObject("Mesh pad")).Reset(null);
-		Add<ThirdPersonProps>(new GameObject("Props pad")).Reset();
+		Add<Jumppad>(new GameObject("Pad")).SendMessage("Reset", SendMessageOptions.DontRequireReceiver);
+		Add<JumppadForMesh>(new GameObject("Mesh pad")).SendMessage("Reset", SendMessageOptions.DontRequireReceiver);
+		Add<ThirdPersonProps>(new GameObject("Props pad")).SendMessage("Reset", SendMessageOptions.DontRequireReceiver);
 		Assert.All(new[] { "Pad", "Mesh pad", "Props pad" }, name => Assert.True(GameObject.Find(name).GetComponent(typeof(Collider)) is Collider { isTrigger: true }));
 	}
 

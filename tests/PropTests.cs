@@ -27,6 +27,9 @@ public class PropTests : Play
 		return prefab;
 	}
 
+	/// <summary>How many coroutines of the script are running.</summary>
+	static int Routines(MonoBehaviour script) => Host.routines.Count(r => r.owner == script);
+
 	/// <summary>Something on layer 9 at the point, for the props' rays to hit.</summary>
 	static GameObject Target(Vector3 at)
 	{
@@ -87,9 +90,11 @@ public class PropTests : Play
 		Host.Step();
 		Assert.True(button.animation.IsPlaying("ButtonPush2"));
 		Assert.All(switched, o => Assert.False(o.active));
-		Assert.NotNull(GameObject.Find("Gate(Clone)"));
+		GameObject gate = GameObject.Find("Gate(Clone)");
+		Host.Step(5);
+		Assert.True(gate);
 		Object.Destroy(target);
-		Wait(1.1f);
+		Wait(1);
 		Assert.All(switched, o => Assert.True(o.active));
 		Assert.Null(GameObject.Find("Gate(Clone)"));
 	}
@@ -164,6 +169,7 @@ public class PropTests : Play
 		breaker.transform.position = new Vector3(3, 1, 3);
 		breaker.THISwall = wall;
 		breaker.lineOfSightMask = 1 << 9;
+		breaker.sound = new AudioClip();
 		Host.Step();
 		Assert.False(wall.animation.IsPlaying("break"));
 		Target(new Vector3(3, 1, 3.5f));
@@ -171,6 +177,7 @@ public class PropTests : Play
 		Assert.True(wall.animation.IsPlaying("break"));
 		Wait(0.65f);
 		Assert.False(wall);
+		Assert.Single(Host.sounds);
 
 		BreakwallLARGE large = Trigger<BreakwallLARGE>(new Vector3(-3, 1, 3));
 		Program.Clips(large.gameObject, "break");
@@ -187,8 +194,12 @@ public class PropTests : Play
 		Add<Animation>(move.gameObject);
 		(move.move4, move.speed, move.MoveSeconds, move.StoppedSeconds) = (true, 1, 1, 0.5f);
 		(move.Right, move.Left) = (Vector3.right, Vector3.left);
+		CubeMove animated = Trigger<CubeMove>(new Vector3(-3, 1, 3));
+		Program.Clips(animated.gameObject, "slide");
+		(animated.move4, animated.AnimationType, animated.StoppedSeconds) = (true, true, 0.5f);
 		Wait(0.6f);
-		Assert.True(move.move1);
+		Assert.True(move.move1 && animated.move1);
+		Assert.Equal((1, 1), (Routines(move), Routines(animated)));
 		Wait(0.5f);
 		Assert.True(move.transform.position.x > 3.3f);
 		Wait(1.5f);
@@ -203,8 +214,11 @@ public class PropTests : Play
 
 		CubeSpin spin = Add<CubeSpin>(new GameObject("Spinner"));
 		(spin.spin4, spin.speed) = (true, 45);
+		CubeSpin second = Add<CubeSpin>(new GameObject("Second spinner"));
+		(second.spin4, second.SecondType) = (true, true);
 		Wait(2.1f);
-		Assert.True(spin.spin1);
+		Assert.True(spin.spin1 && second.spin3);
+		Assert.Equal((1, 1), (Routines(spin), Routines(second)));
 		Vector3 facing = spin.transform.TransformDirection(Vector3.forward);
 		Wait(1);
 		Assert.Equal(System.Math.Sqrt(0.5), Vector3.Dot(facing, spin.transform.TransformDirection(Vector3.forward)), 2);
@@ -302,9 +316,9 @@ public class PropTests : Play
 		Host.Step();
 		Assert.True(button.animation.IsPlaying("ButtonPush"));
 		Assert.False(button.ToDestroy || named || button.CamHolder);
-		Assert.NotNull(GameObject.Find("Bridge(Clone)"));
 		Wait(0.5f);
 		Assert.False(button);
+		Assert.Single(Host.scene, o => o.name == "Bridge(Clone)");
 	}
 
 	[Fact]

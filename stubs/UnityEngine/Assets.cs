@@ -1,5 +1,6 @@
 // Stand-in for Unity's animation, sound, light, renderer and asset types (no device here): they
-// keep the values they are given; Animation marks which of the host's clips play.
+// keep the values they are given; Animation marks which of the host's clips play, and ends a clip
+// set to play once when its length has played.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -23,6 +24,8 @@ namespace UnityEngine
 		/// <summary>Whether the clip is playing.</summary>
 		public bool enabled;
 
+		internal float length, time;
+
 		internal AnimationState Copy() => (AnimationState)MemberwiseClone();
 	}
 
@@ -41,7 +44,7 @@ namespace UnityEngine
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
-			states.Add(new AnimationState { name = newName });
+			states.Add(new AnimationState { name = newName, length = clip.length });
 			this.clip ??= clip;
 		}
 
@@ -53,9 +56,20 @@ namespace UnityEngine
 			{
 				return false;
 			}
+			state.time = state.enabled ? state.time : 0;
 			states.ForEach(s => s.enabled &= s.layer != state.layer);
 			state.enabled = true;
 			return true;
+		}
+
+		/// <summary>Moves each playing clip that is set to play once on by the frame's time, and stops it at its end.</summary>
+		internal void Advance(float deltaTime)
+		{
+			foreach (AnimationState state in states.FindAll(s => s.enabled && s.wrapMode == WrapMode.Once))
+			{
+				state.time += deltaTime * state.speed;
+				state.enabled = state.time < state.length;
+			}
 		}
 
 		public void CrossFade(string animation) => Play(animation);

@@ -153,6 +153,10 @@ namespace UnityEngine
 				}
 			}
 			routines.RemoveAll(r => r.stopped || !Live(r.owner));
+			foreach (Animation animation in scene.Where(g => g.active).SelectMany(g => g.components.OfType<Animation>()).Where(a => a.enabled).ToList())
+			{
+				animation.Advance(Time.deltaTime);
+			}
 			foreach (Invocation invocation in invokes.ToList())
 			{
 				if (Time.time >= invocation.next && Live(invocation.owner))
@@ -252,14 +256,15 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Calls each method of that name that takes no argument or the value; one that
-		/// returns IEnumerator runs as a coroutine.</summary>
+		/// <summary>Calls each method of that name that takes no argument or the value (a message
+		/// without a value reaches only the first kind); one that returns IEnumerator runs as a
+		/// coroutine.</summary>
 		internal static void Call(MonoBehaviour script, string name, object value)
 		{
 			foreach (MethodInfo method in Methods(script.GetType(), name))
 			{
 				ParameterInfo[] parameters = method.GetParameters();
-				if (parameters.Length == 1 && value != null && !parameters[0].ParameterType.IsInstanceOfType(value))
+				if (parameters.Length == 1 && !parameters[0].ParameterType.IsInstanceOfType(value))
 				{
 					continue;
 				}
@@ -383,7 +388,7 @@ namespace UnityEngine
 	{
 		internal static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 
-		public static int GetInt(string key) => ints.GetValueOrDefault(key);
+		public static int GetInt(string key, int defaultValue = 0) => ints.GetValueOrDefault(key, defaultValue);
 
 		public static void SetInt(string key, int value) => ints[key] = value;
 	}
