@@ -17,7 +17,6 @@ public class AnimateOnTrigger : MonoBehaviour
 	{
 		if (Hex.gameObject.CompareTag("Hex"))
 		{
-			GameObject. Find("Hex in Hex2");
 			On = true;
 			Off = false;
 		}

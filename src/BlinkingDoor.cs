@@ -13,7 +13,6 @@ public class BlinkingDoor : MonoBehaviour
 	{
 		if (Hex.gameObject.CompareTag("Hex"))
 		{
-			GameObject HexinHex2 = GameObject.Find("Hex in Hex2");
 			GameObject HEX = GameObject.Find("HEXprefab");
 			HEX.transform.Translate(direction * 0.1f);
 		}

@@ -38,8 +38,7 @@ public class BreakWall : MonoBehaviour
 	public virtual void Update()
 	{
 		RaycastHit hit = new RaycastHit();
-		int layerMask = (LayerMask)lineOfSightMask;
-		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hit, hitdistance, layerMask))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hit, hitdistance, lineOfSightMask))
 		{
 			THISwall.animation.Play("break");
 			if (sound)

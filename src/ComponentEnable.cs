@@ -19,8 +19,6 @@ public class ComponentEnable : MonoBehaviour {
 
 	public void OnMouseDown() {
 		
-		var x = true;
-		
 	// Only components with ClickType set react to clicks; a second click turns the behaviours off
 	// again only when Reversible is set.
 	if (ClickType == true) {
@@ -33,7 +31,7 @@ public class ComponentEnable : MonoBehaviour {
 			On = true;
         }
         
-        else if (On == x && Reversible == true) {
+        else if (On == true && Reversible == true) {
         	
         	((Behaviour)GetComponent(Component1)).enabled = false;
 			((Behaviour)GetComponent(Component2)).enabled = false; 
@@ -49,8 +47,6 @@ public class ComponentEnable : MonoBehaviour {
 	/// </summary>
 	public void OnTriggerEnter () {
 		
-		var x = true;
-		
 	if (CollisionType == true) {
 		if (On == false) {
 		
@@ -61,7 +57,7 @@ public class ComponentEnable : MonoBehaviour {
 			On = true;
         }
         
-        else if (On == x && Reversible == true) {
+        else if (On == true && Reversible == true) {
         	
         	((Behaviour)GetComponent(Component1)).enabled = false;
 			((Behaviour)GetComponent(Component2)).enabled = false; 
@@ -77,11 +73,7 @@ public class ComponentEnable : MonoBehaviour {
 	/// </summary>
 	public void OnTriggerEnter (Collider Hex) {
 		
-		var y = true;
-		
 		if (Hex.gameObject.CompareTag ("Hex")) {
-		GameObject x = GameObject.Find("Hex in Hex2");
-		
 	if (HexCollisionType == true) {
 		if (On == false) {
 	
@@ -92,7 +84,7 @@ public class ComponentEnable : MonoBehaviour {
 			On = true;
         	}
         
-        else if (On == y && Reversible == true) {
+        else if (On == true && Reversible == true) {
         	
         	((Behaviour)GetComponent(Component1)).enabled = false;
 			((Behaviour)GetComponent(Component2)).enabled = false; 
@@ -110,9 +102,7 @@ public class ComponentEnable : MonoBehaviour {
 	/// </summary>
 	public void OnTriggerExit () {
 		
-		var x = true;
-		
-	if (CollisionExit == true && On == x && Reversible == true) {
+	if (CollisionExit == true && On == true && Reversible == true) {
         	
         	((Behaviour)GetComponent(Component1)).enabled = false;
 			((Behaviour)GetComponent(Component2)).enabled = false; 

@@ -154,12 +154,11 @@ public class CubeMove : MonoBehaviour
 		/// </summary>
 		public void Update ()
 		{
-				bool x = true;
 				if (!Stopped)
 				{
 						if (!AnimationType)
 						{
-								if (!HorizontalType && move4==x)
+								if (!HorizontalType && move4==true)
 								StartCoroutine(PreAnimate());
 								
 								
@@ -177,10 +176,10 @@ public class CubeMove : MonoBehaviour
 								transform.Translate(Left * speed * Time.deltaTime);
 								if (move4)
 								transform.Translate(Halt * speed * Time.deltaTime);
-								if (HorizontalType==x && move4==x)
+								if (HorizontalType==true && move4==true)
 								StartCoroutine(PreAnimate2());
 								
-								if (!VerticalType && move4==x)
+								if (!VerticalType && move4==true)
 								StartCoroutine(PreAnimate());
 								
 								if (move1)
@@ -191,10 +190,10 @@ public class CubeMove : MonoBehaviour
 								transform.Translate(Down * speed * Time.deltaTime);
 								if (move4)
 								transform.Translate(Halt * speed * Time.deltaTime);					
-								if (VerticalType==x && move4==x)
+								if (VerticalType==true && move4==true)
 								StartCoroutine(PreAnimate2());
 						}
-						if (!AnimationType && move4==x)
+						if (!AnimationType && move4==true)
 						StartCoroutine(PreAnimate());
 						
 						// These Play calls run whatever AnimationType is set to. The strings must
@@ -211,12 +210,12 @@ public class CubeMove : MonoBehaviour
 						if (move4){
 				animation.Play(Animation4);
 						}
-						if (AnimationType==x && move4==x)
+						if (AnimationType==true && move4==true)
 						StartCoroutine(AnimationPreAnimate());
 						
 				}
 				
-				if (Stopped==x)
+				if (Stopped==true)
 				{
 		if (move1)
 		transform.Translate(Up * 0 * Time.deltaTime);

@@ -95,8 +95,7 @@ public class CubeSpin : MonoBehaviour
 
 		public void Update ()
 		{
-				bool x = true;
-				if (!SecondType && spin4==x)
+				if (!SecondType && spin4==true)
 				StartCoroutine(PreAnimate());
 				
 				if (spin1)
@@ -108,7 +107,7 @@ public class CubeSpin : MonoBehaviour
 				transform.Rotate(Vector3.up * -speed * Time.deltaTime);
 				if (spin4)
 				transform.Rotate(Vector3.right * speed * Time.deltaTime);
-				if (SecondType==x && spin4==x)
+				if (SecondType==true && spin4==true)
 				StartCoroutine(PreAnimate2());
 		}
 }

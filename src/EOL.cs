@@ -16,11 +16,9 @@ public class EOL : MonoBehaviour {
 	
 	public void OnTriggerEnter (Collider Hex) {
 	
-	var y = true;
 	HexGUI hexGUI = null;
 	
 	if (Hex.gameObject.CompareTag ("Hex")) {
-		GameObject x = GameObject.Find("Hex in Hex2");
 		hexGUI = MainCamera2.GetComponent("HexGUI") as HexGUI;
 		
 	if (Conditional == false) {
@@ -36,7 +34,7 @@ public class EOL : MonoBehaviour {
 	Application.LoadLevel (NextLevel);
 	}
 	// Like the branch above, these run only for Hex, once hexGUI is found.
-	if (Conditional == y && ConditionsMet == y) {
+	if (Conditional == true && ConditionsMet == true) {
 	
 	if (PlayerPrefs.GetInt("Level Progress") < NextLevel) {
 		print("LevelProgress status changed +.");
@@ -46,7 +44,7 @@ public class EOL : MonoBehaviour {
 		Application.LoadLevel (NextLevel);
 		}
 		// Conditions not yet met: the GUI is told instead of loading the next level.
-		if (Conditional == y && ConditionsMet == false)
+		if (Conditional == true && ConditionsMet == false)
 		hexGUI.EOLaccess();
 	}
 	}

@@ -11,10 +11,8 @@ public class Elevator : MonoBehaviour {
 
 	public void Update () {
 	
-	var PARENTreset = true;
-	
 	// Unparenting repeats every frame while Off is set, not just once.
-	if (Off == PARENTreset) {
+	if (Off == true) {
 	
 		OffLedge();
 		}
@@ -41,11 +39,8 @@ public class Elevator : MonoBehaviour {
 		GameObject x = GameObject.Find("Hex in Hex2");
 		ThirdPersonControllerEDIT thirdPersonControllerEDIT = x.GetComponent("ThirdPersonControllerEDIT") as ThirdPersonControllerEDIT;
 		
-		Transform movingplatform = platform;
-		GameObject Hex2 = Hex;
-			
 		// Parenting makes the rider follow the platform's movement without its own input.
-		Hex2.transform.parent = movingplatform.transform;
+		Hex.transform.parent = platform.transform;
 		
 		Off=false;
 		
@@ -59,10 +54,7 @@ public class Elevator : MonoBehaviour {
 	
 	public void OffLedge () {
 	
-	Transform movingplatform2 = platform;
-		GameObject Hex2 = Hex;
-			
-		Hex2.transform.parent =null;
+		Hex.transform.parent =null;
 	
 	}
 

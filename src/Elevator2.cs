@@ -11,18 +11,15 @@ public class Elevator2 : MonoBehaviour {
 
 	public void Update () {
 	
-	var x=true;
-	
 	// GetComponent runs every frame; MainLedge must carry an Elevator component.
 	Elevator Objec = MainLedge.GetComponent("Elevator") as Elevator;
 	
 	RaycastHit hit;
-	var raycastMask = lineOfSightMask;
 	
-		if (Physics.Raycast (transform.position, transform.TransformDirection (Vector3.forward), out hit, SpotDistance, raycastMask)) On = true;
+		if (Physics.Raycast (transform.position, transform.TransformDirection (Vector3.forward), out hit, SpotDistance, lineOfSightMask)) On = true;
 		else On = false;
 		
-		if (On == x) Objec.enabled = true;
+		if (On == true) Objec.enabled = true;
 		
 		if (On == false) Objec.enabled = false;
 		

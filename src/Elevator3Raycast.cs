@@ -14,17 +14,12 @@ public class Elevator3Raycast : MonoBehaviour {
 	
 	GameObject x = GameObject.Find("Hex in Hex2");
 	ThirdPersonControllerEDIT thirdPersonControllerEDIT = x.GetComponent("ThirdPersonControllerEDIT") as ThirdPersonControllerEDIT;
-		
-		Transform movingplatform = platform;
-		GameObject Hex2 = Hex;
-		GameObject Hex3 = HexParent;
 	
 	RaycastHit hit;
-	var raycastMask = lineOfSightMask;
 	
-		if (Physics.Raycast (transform.position, transform.TransformDirection (Vector3.forward), out hit, SpotDistance, raycastMask)){
+		if (Physics.Raycast (transform.position, transform.TransformDirection (Vector3.forward), out hit, SpotDistance, lineOfSightMask)){
 		
-			Hex2.transform.parent = movingplatform.transform;
+			Hex.transform.parent = platform.transform;
 				
 				// CantSpin is called every frame in both branches whenever Container is set.
 				if (Container == true)
@@ -33,7 +28,7 @@ public class Elevator3Raycast : MonoBehaviour {
 		
 		else {
 		
-		Hex2.transform.parent = Hex3.transform;
+		Hex.transform.parent = HexParent.transform;
 		
 				if (Container == true)
 				thirdPersonControllerEDIT.CantSpin();

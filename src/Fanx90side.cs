@@ -26,8 +26,6 @@ public class Fanx90side : MonoBehaviour {
 	public void OnTriggerEnter (Collider Hex) {
 		
 		if (Hex.gameObject.CompareTag ("Hex")) {
-			GameObject x = GameObject.Find("Hex in Hex2");
-		
 			blowing=true;
 		}
 	}
@@ -35,8 +33,6 @@ public class Fanx90side : MonoBehaviour {
 	public void OnTriggerExit (Collider Hex) {
 		
 		if (Hex.gameObject.CompareTag ("Hex")) {
-			GameObject x = GameObject.Find("Hex in Hex2");
-		
 			blowing=false;
 		}
 	}

@@ -56,7 +56,6 @@ public class FireAttack : MonoBehaviour
 	{
 		if (Icosphere.gameObject.CompareTag("Icosphere"))
 		{
-			GameObject gameObject = GameObject.Find("Icosphere");
 			StartCoroutine(Destroyed());
 		}
 	}
@@ -68,12 +67,10 @@ public class FireAttack : MonoBehaviour
 	public virtual IEnumerator Destroyed()
 	{
 		GameObject PowerBall = GameObject.Find("Icosphere");
-		GameObject GO = PowerBall;
-		Transform GO1 = FirePrefab;
 		GameObject HexinHex2 = GameObject.Find("Hex in Hex2");
 		ThirdPersonControllerEDIT HexinHex2Script = (ThirdPersonControllerEDIT)HexinHex2.GetComponent(typeof(ThirdPersonControllerEDIT));
 		HexinHex2Script.EnemyNotActive();
-		GO1.transform.parent = GO.transform;
+		FirePrefab.parent = PowerBall.transform;
 		InView = false;
 		yield return new WaitForSeconds(1f);
 		UnityEngine.Object.Destroy(gameObject);
@@ -90,8 +87,6 @@ public class FireAttack : MonoBehaviour
 		ThirdPersonControllerEDIT thirdPersonControllerEDIT = (ThirdPersonControllerEDIT)gameObject.GetComponent(typeof(ThirdPersonControllerEDIT));
 		HexGUI hexGUI = (HexGUI)MainCamera2.GetComponent(typeof(HexGUI));
 		RaycastHit hitInfo = default(RaycastHit);
-		LayerMask layerMask = lineOfSightMask;
-		LayerMask layerMask2 = lineOfSightMask2;
 		AudioSource audioSource = (AudioSource)GetComponent(typeof(AudioSource));
 		// OutOfView is a float compared against true through the runtime's loose equality.
 		if (RuntimeServices.EqualityOperator(OutOfView, true))
@@ -100,7 +95,7 @@ public class FireAttack : MonoBehaviour
 		}
 		// Spot ray: moves FirePrefab forward at translation units per second while the player
 		// stays in line, e.g. 5 units per second covers the 14 unit range in under 3 seconds.
-		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, SpotDistance, layerMask.value))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, SpotDistance, lineOfSightMask.value))
 		{
 			FirePrefab.transform.Translate(0f, 0f, translation * Time.deltaTime);
 			animation.Play("pre attack");
@@ -116,7 +111,7 @@ public class FireAttack : MonoBehaviour
 		}
 		// Shorter hit ray uses the same mask; a non-grabbing enemy destroys itself on contact,
 		// dealing damage only if it was in view this frame.
-		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, hitdistance, layerMask.value))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, hitdistance, lineOfSightMask.value))
 		{
 			if (Hatkick)
 			{
@@ -145,7 +140,7 @@ public class FireAttack : MonoBehaviour
 		}
 		// The power ball layer check keeps InView off each frame it hits; the sound and Destroyed
 		// start on the first of them only.
-		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, 1f, layerMask2.value))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, 1f, lineOfSightMask2.value))
 		{
 			InView = false;
 			if (!Destroying)
@@ -179,11 +174,10 @@ public class FireAttack : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator HatHold()
 	{
-		bool ToF = true;
 		GameObject HexinHex2 = GameObject.Find("Hex in Hex2");
 		ThirdPersonControllerEDIT HexinHex2Script = (ThirdPersonControllerEDIT)HexinHex2.GetComponent(typeof(ThirdPersonControllerEDIT));
 		yield return new WaitForSeconds(0.5f);
-		if (InView == ToF)
+		if (InView == true)
 		{
 			HexinHex2Script.StartCoroutine(HexinHex2Script.HELD());
 			if (Input.GetButton("Fire1"))

@@ -49,25 +49,23 @@ public class FireAttackEDIT : MonoBehaviour
 	{
 		HexGUI hexGUI = (HexGUI)MainCamera2.GetComponent(typeof(HexGUI));
 		RaycastHit hitInfo = default(RaycastHit);
-		LayerMask layerMask = lineOfSightMask;
-		LayerMask layerMask2 = lineOfSightMask2;
 		// Advances itself at translation units per second, 5 by default, while the player is
 		// within SpotDistance ahead.
-		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, SpotDistance, layerMask.value))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, SpotDistance, lineOfSightMask.value))
 		{
 			myTransform.Translate(0f, 0f, translation * Time.deltaTime);
 			animation.Play("pre attack");
 		}
 		// Contact within hitdistance damages the player through HexGUI, then removes the enemy the
 		// same frame.
-		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, hitdistance, layerMask.value))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, hitdistance, lineOfSightMask.value))
 		{
 			hexGUI.DoFireHit();
 			HEXfbx.animation.Play("gothit");
 			UnityEngine.Object.Destroy(gameObject);
 		}
 		// Anything on lineOfSightMask2 within 1 unit destroys the enemy with its sound.
-		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, 1f, layerMask2.value))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, 1f, lineOfSightMask2.value))
 		{
 			if (DESTROYEDsound)
 			{

@@ -19,11 +19,10 @@ public class Fish : MonoBehaviour
 		public void Update ()
 		{
 				RaycastHit hit = new RaycastHit();
-				LayerMask mask = lineOfSightMask;
 				
 				// The ray runs along local forward for up to SpotDistance and only hits layers in
 				// the mask.
-				if (Physics.Raycast(transform.position, transform.TransformDirection (Vector3.forward), out hit, SpotDistance, mask))
+				if (Physics.Raycast(transform.position, transform.TransformDirection (Vector3.forward), out hit, SpotDistance, lineOfSightMask))
 				{
 						FishPrefab.transform.Translate(0,0,translation * Time.deltaTime);
 						// A negative translation moves the fish backwards along local z. The turn

@@ -35,10 +35,9 @@ public class Frog : MonoBehaviour
 			Destroyed();
 		}
 		RaycastHit hitInfo = default(RaycastHit);
-		LayerMask layerMask = lineOfSightMask;
 		// Counts once per frame while something stays in range, so a lingering contact adds
 		// several hits quickly.
-		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, HitDistance, layerMask.value))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, HitDistance, lineOfSightMask.value))
 		{
 			HitCount++;
 			if (HITsound)
@@ -52,7 +51,6 @@ public class Frog : MonoBehaviour
 	{
 		if (Icosphere.gameObject.CompareTag("Icosphere"))
 		{
-			GameObject gameObject = GameObject.Find("Icosphere");
 			HitCount++;
 			// Moving by direction and straight back within one call leaves the position unchanged
 			// by frame end.

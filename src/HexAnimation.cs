@@ -126,8 +126,7 @@ public class HexAnimation : MonoBehaviour {
 	public virtual void  StopLadderAnimate () => StartCoroutine("LadderAnimate");
    
 	public virtual void  Update () {
-		bool isTrue = true;
-		if (LadderActive == isTrue) {
+		if (LadderActive == true) {
 			Landed = false;
 			// The flags are compared for exact equality, so Below matches only pure floor contact;
 			// touching a wall while grounded (Below plus Sides) matches neither test and leaves
@@ -243,7 +242,7 @@ public class HexAnimation : MonoBehaviour {
 				}
 			}
 			//JUMPING
-			if (Jumping == isTrue) {
+			if (Jumping == true) {
 				foreach (AnimationState state5 in animation) {
 					state5.speed = 1;
 				}
@@ -255,7 +254,7 @@ public class HexAnimation : MonoBehaviour {
 				}
 			}
 			//POWERBALLING
-			if (Powerballing == isTrue) {
+			if (Powerballing == true) {
 				foreach (AnimationState state6 in animation) {
 					state6.speed = 1;
 				}
@@ -273,9 +272,9 @@ public class HexAnimation : MonoBehaviour {
 				
 			// Without SprintAbility, which is set by CanSprint, a pushed ZAxis has no pace of its
 			// own, and the base branch above plays for it.
-			if (SprintAbility == isTrue) {
+			if (SprintAbility == true) {
 				
-				if (Running == isTrue) {
+				if (Running == true) {
 					// Sprint scales by 3, so a full stick on one axis gives speed 3.
 					if (Input.GetAxisRaw("Horizontal") > 0.01f) {
 						foreach (AnimationState state7 in animation) {
@@ -328,7 +327,7 @@ public class HexAnimation : MonoBehaviour {
 					}
 				}
 				//CREEPING
-				if (Creeping == isTrue) {
+				if (Creeping == true) {
 					// Creep scales by 0.5, so a full stick on one axis gives speed 0.5.
 					if (Input.GetAxisRaw("Horizontal") > 0.01f) {
 						foreach (AnimationState state11 in animation) {
@@ -385,7 +384,7 @@ public class HexAnimation : MonoBehaviour {
 		// This is independent of GroundAnimate. DoClimbAnimate and DoGroundAnimate set the two
 		// flags opposite each other. Unlike the ground branch, running and creeping here do not
 		// need SprintAbility.
-		if (ClimbAnimate == isTrue) {
+		if (ClimbAnimate == true) {
 			if (!(Running) && !(Creeping) && !(Jumping) && !(Powerballing)) {
 				
 				if (Input.GetAxisRaw("Horizontal") > 0.01f) {
@@ -443,7 +442,7 @@ public class HexAnimation : MonoBehaviour {
 				}
 			}
 			//JUMPING
-			if (Jumping == isTrue) {
+			if (Jumping == true) {
 				foreach (AnimationState state19 in animation) {
 					state19.speed = 1;
 				}
@@ -455,7 +454,7 @@ public class HexAnimation : MonoBehaviour {
 				}
 			}
 			//POWERBALLING
-			if (Powerballing == isTrue) {
+			if (Powerballing == true) {
 				foreach (AnimationState state20 in animation) {
 					state20.speed = 1;
 				}
@@ -468,7 +467,7 @@ public class HexAnimation : MonoBehaviour {
 				}
 			}
 			
-			if (Running == isTrue) {
+			if (Running == true) {
 				if (Input.GetAxisRaw("Horizontal") > 0.01f) {
 					foreach (AnimationState state21 in animation) {
 						state21.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
@@ -520,7 +519,7 @@ public class HexAnimation : MonoBehaviour {
 				}
 			}
 			//CREEPING
-			if (Creeping == isTrue) {
+			if (Creeping == true) {
 				if (Input.GetAxisRaw("Horizontal") > 0.01f) {
 					foreach (AnimationState state25 in animation) {
 						state25.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;

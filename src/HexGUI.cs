@@ -373,13 +373,12 @@ public class HexGUI : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator RemoveMessage()
 	{
-		bool flag = true;
-		if (SprintMessage == flag)
+		if (SprintMessage == true)
 		{
 			yield return new WaitForSeconds(5f);
 			SprintMessage = false;
 		}
-		if (NeedItemsMessage == flag)
+		if (NeedItemsMessage == true)
 		{
 			yield return new WaitForSeconds(5f);
 			NotClearedNotify = false;
@@ -389,7 +388,6 @@ public class HexGUI : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		string text = ItemCount.ToString();
 		GUI.Box(new Rect(Screen.width - 100, 0f, 100f, 100f), new GUIContent(text, ItemTexture));
 		// Picks one health texture per 10-point band, with 99 and above showing the full icon; a
@@ -457,15 +455,15 @@ public class HexGUI : MonoBehaviour
 		{
 			GUI.Button(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 100, 100f, 100f), "PAUSE");
 		}
-		if (SprintMessage == flag)
+		if (SprintMessage == true)
 		{
 			GUI.Button(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 100, 200f, 80f), "Hex Can Now Sprint!");
 		}
-		if (NeedItemsMessage == flag)
+		if (NeedItemsMessage == true)
 		{
 			GUI.Button(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 100, 200f, 80f), "Must Have 100 Items!");
 		}
-		if (EndMessage == flag)
+		if (EndMessage == true)
 		{
 			GUI.Button(new Rect(Screen.width / 3 - 100, Screen.height / 7 - 100, 800f, 800f), "THE END. Thanks for playing!");
 		}

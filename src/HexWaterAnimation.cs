@@ -78,9 +78,6 @@ public class HexWaterAnimation : MonoBehaviour
 
     public virtual void Update()
     {
-        // This local is always true. Both comparisons against it below therefore reduce to testing
-        // whether the flag itself is true.
-        bool isHittingWall = true;
         if (Input.GetButtonDown("Fire1"))
         {
             StartCoroutine(PowerballingTEMP());
@@ -179,7 +176,7 @@ public class HexWaterAnimation : MonoBehaviour
         }
         // Runs only when SprintAbility is true. The sub-blocks below are not exclusive: the
         // Powerballing block runs last and overrides whatever the pace blocks set this frame.
-        if (SprintAbility == isHittingWall)
+        if (SprintAbility == true)
         {
             // With no pace held and no attack, this repeats the plain branch with the ×2 speed
             // factor.
@@ -387,7 +384,7 @@ public class HexWaterAnimation : MonoBehaviour
             }
             // Runs only while Powerballing is true. It plays "powerball" every frame of the
             // 0.24-second window at speed 1.
-            if (Powerballing == isHittingWall)
+            if (Powerballing == true)
             {
                 var enumerator_21 = animation.GetEnumerator();
                 while (enumerator_21.MoveNext())

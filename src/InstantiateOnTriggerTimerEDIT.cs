@@ -24,8 +24,6 @@ public class InstantiateOnTriggerTimerEDIT : MonoBehaviour {
 	
 	public void OnTriggerEnter (Collider Hex) {
 	if (Hex.gameObject.CompareTag ("Hex")) {
-		GameObject x = GameObject.Find("Hex in Hex2");
-	
 	Repeating = true;
 	
 	// Every entry adds another repeating call; CancelInvoke on exit clears all of them.

@@ -39,7 +39,6 @@ public class LadderSimplified : MonoBehaviour
 	{
 		if (Hex.gameObject.CompareTag("Hex"))
 		{
-			GameObject MovingPlatform = GameObject.Find("Hex in Hex2");
 			// Speed scales vertical input by frame time and 100, e.g. input 1 at 0.02 s gives 2,
 			// then the translate below scales by frame time again.
 			float speed = (Input.GetAxis("Vertical") * Time.deltaTime) * 100;

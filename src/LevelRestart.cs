@@ -7,8 +7,6 @@ public class LevelRestart : MonoBehaviour {
 	
 	public void OnTriggerEnter (Collider Hex) {
 	if (Hex.gameObject.CompareTag ("Hex")) {
-		GameObject x = GameObject.Find("Hex in Hex2");
-		
 	Application.LoadLevel (THISlevel);
 	}
 	

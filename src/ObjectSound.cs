@@ -29,8 +29,7 @@ public class ObjectSound : MonoBehaviour
     
 		public void OnTriggerEnter (Collider TaggedAsLedge)
 		{
-				bool x = true;
-				if (TaggedAsLedge.gameObject.CompareTag("Ledge") && Audible==x)
+				if (TaggedAsLedge.gameObject.CompareTag("Ledge") && Audible==true)
 				StartCoroutine(MakeSound());
 		}
 }

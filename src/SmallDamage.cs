@@ -14,7 +14,6 @@ public class SmallDamage : MonoBehaviour
 	{
 		if (Hex.gameObject.CompareTag("Hex"))
 		{
-			GameObject HexinHex2 = GameObject.Find("Hex in Hex2");
 			HexGUI HexGUI = (HexGUI)MainCamera2.GetComponent(typeof(HexGUI));
 			HexGUI.DoSmallHit();
 		}

@@ -12,8 +12,6 @@ public class SpinLedge : MonoBehaviour
 	{
 		if (Hex.gameObject.CompareTag("Hex"))
 		{
-			// Both lookups use "Hex in Hex2"; only the second is used.
-			GameObject GraphicsHEX = GameObject.Find("Hex in Hex2");
 			GameObject HexinHex2 = GameObject.Find("Hex in Hex2");
 			ThirdPersonControllerEDIT ThirdPersonControllerEDIT = (ThirdPersonControllerEDIT)HexinHex2.GetComponent(typeof(ThirdPersonControllerEDIT));
 			ThirdPersonControllerEDIT.CanSpin();
@@ -24,7 +22,6 @@ public class SpinLedge : MonoBehaviour
 	{
 		if (Hex.gameObject.CompareTag("Hex"))
 		{
-			GameObject GraphicsHEX = GameObject.Find("Hex in Hex2");
 			GameObject HexinHex2 = GameObject.Find("Hex in Hex2");
 			ThirdPersonControllerEDIT ThirdPersonControllerEDIT = (ThirdPersonControllerEDIT)HexinHex2.GetComponent(typeof(ThirdPersonControllerEDIT));
 			ThirdPersonControllerEDIT.CantSpin();

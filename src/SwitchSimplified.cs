@@ -21,9 +21,8 @@ public class SwitchSimplified : MonoBehaviour {
 	public void Update () {
 	
 	RaycastHit hit;
-	var raycastMask = lineOfSightMask;
 	
-	if (Physics.Raycast (transform.position, transform.TransformDirection (Vector3.forward), out hit, hitdistance, raycastMask)) {
+	if (Physics.Raycast (transform.position, transform.TransformDirection (Vector3.forward), out hit, hitdistance, lineOfSightMask)) {
 	
 	THISswitch.animation.Play("ButtonPush");
 	
@@ -31,8 +30,7 @@ public class SwitchSimplified : MonoBehaviour {
 			AudioSource.PlayClipAtPoint (sound, transform.position, soundVolume);
 			
 			Destroy(ToDestroy);
-			GameObject x = GameObject.Find(ToDestroy2);
-			Destroy(x);
+			Destroy(GameObject.Find(ToDestroy2));
 			
 			Destroy(CamHolder);
 			

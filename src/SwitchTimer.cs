@@ -54,9 +54,8 @@ public class SwitchTimer : MonoBehaviour {
 	public void  Start () {
 	
 	RaycastHit hit;
-	var raycastMask = lineOfSightMask;
 	
-	if (Physics.Raycast (transform.position, transform.TransformDirection (Vector3.forward), out hit, hitdistance, raycastMask)) {
+	if (Physics.Raycast (transform.position, transform.TransformDirection (Vector3.forward), out hit, hitdistance, lineOfSightMask)) {
 	
 	THISswitch.animation.Play("ButtonPush2");
 	

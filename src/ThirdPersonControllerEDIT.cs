@@ -253,9 +253,7 @@ public class ThirdPersonControllerEDIT : MonoBehaviour
 
 	public virtual void Update()
 	{
-		const bool Active = true;
-
-		if (Held == Active)
+		if (Held == true)
 		{
 			if (Input.GetButtonUp("Fire1"))
 			{
@@ -276,7 +274,7 @@ public class ThirdPersonControllerEDIT : MonoBehaviour
 				verticalSpeed = -5;
 			}
 
-			if (SpeedAbility == Active)
+			if (SpeedAbility == true)
 			{
 				// Negative ZAxis adds half its raw value per frame. Positive subtracts twenty
 				// times it. Any frame without negative ZAxis first resets to 8/8/10 and jumpHeight
@@ -289,7 +287,7 @@ public class ThirdPersonControllerEDIT : MonoBehaviour
 				{
 					MoveForward = true;
 				}
-				if (MoveBack == Active)
+				if (MoveBack == true)
 				{
 					walkSpeed += Mathf.Abs(Input.GetAxisRaw("ZAxis")) * 0.5f;
 					trotSpeed += Mathf.Abs(Input.GetAxisRaw("ZAxis")) * 0.5f;
@@ -303,7 +301,7 @@ public class ThirdPersonControllerEDIT : MonoBehaviour
 					runSpeed = 10;
 					jumpHeight = 1;
 				}
-				if (MoveForward == Active)
+				if (MoveForward == true)
 				{
 					walkSpeed -= Mathf.Abs(Input.GetAxisRaw("ZAxis")) * 20;
 					trotSpeed -= Mathf.Abs(Input.GetAxisRaw("ZAxis")) * 20;

@@ -429,9 +429,7 @@ public class ThirdPersonControllerWATER : MonoBehaviour
 
 	public virtual void Update()
 	{
-		const bool Active = true;
-
-		if (Held == Active)
+		if (Held == true)
 		{
 			if (Input.GetButtonUp("Fire1"))
 			{
@@ -453,7 +451,7 @@ public class ThirdPersonControllerWATER : MonoBehaviour
 				verticalSpeed = -5;
 			}
 
-			if (SpeedAbility == Active)
+			if (SpeedAbility == true)
 			{
 
 				// Negative ZAxis adds half its raw value per frame. Positive subtracts twenty
@@ -475,7 +473,7 @@ public class ThirdPersonControllerWATER : MonoBehaviour
 				{
 					MoveForward = false;
 				}
-				if (MoveBack == Active)
+				if (MoveBack == true)
 				{
 					walkSpeed += Mathf.Abs(Input.GetAxisRaw("ZAxis")) * 0.5f;
 					trotSpeed += Mathf.Abs(Input.GetAxisRaw("ZAxis")) * 0.5f;
@@ -489,7 +487,7 @@ public class ThirdPersonControllerWATER : MonoBehaviour
 					runSpeed = 10;
 					jumpHeight = 1;
 				}
-				if (MoveForward == Active)
+				if (MoveForward == true)
 				{
 					walkSpeed -= Mathf.Abs(Input.GetAxisRaw("ZAxis")) * 20;
 					trotSpeed -= Mathf.Abs(Input.GetAxisRaw("ZAxis")) * 20;
@@ -585,8 +583,7 @@ public class ThirdPersonControllerWATER : MonoBehaviour
 					slammed = false;
 					controller.height = 2;
 					Vector3 position = transform.position;
-					float raisedY = transform.position.y + 0.75f;
-					position.y = raisedY;
+					position.y += 0.75f;
 					transform.position = position;
 				}
 				transform.rotation = Quaternion.LookRotation(moveDirection);

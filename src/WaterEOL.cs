@@ -9,7 +9,6 @@ public class WaterEOL : MonoBehaviour {
 	
 	public void OnTriggerEnter (Collider Hex) {
 	if (Hex.gameObject.CompareTag ("Hex")) {
-		GameObject x = GameObject.Find("Hex in Hex2");
 		WaterHexGUI hexWaterGUI = WaterHexCAM.GetComponent("WaterHexGUI") as WaterHexGUI;
 		
 		// Progress only rises, so replaying earlier levels keeps the higher saved value.

@@ -42,24 +42,22 @@ public class WaterFireAttack : MonoBehaviour
 		// Reads WaterHexGUI from waterHexCAM each frame, as the water pickups do.
 		WaterHexGUI hexGUI = (WaterHexGUI)waterHexCAM.GetComponent(typeof(WaterHexGUI));
 		RaycastHit hitInfo = default(RaycastHit);
-		LayerMask layerMask = lineOfSightMask;
-		LayerMask layerMask2 = lineOfSightMask2;
 		// Moves FirePrefab at translation units per second, 5 by default, while the player is
 		// within 14 units ahead.
-		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, SpotDistance, layerMask.value))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, SpotDistance, lineOfSightMask.value))
 		{
 			FirePrefab.transform.Translate(0f, 0f, translation * Time.deltaTime);
 			animation.Play("pre attack");
 		}
 		// Contact within hitdistance applies damage and removes the enemy in the same frame.
-		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, hitdistance, layerMask.value))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, hitdistance, lineOfSightMask.value))
 		{
 			hexGUI.DoFireHit();
 			WaterHEXfbs.animation.Play("gothit");
 			UnityEngine.Object.Destroy(gameObject);
 		}
 		// A lineOfSightMask2 object within 1 unit removes the enemy with its destroyed sound.
-		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, 1f, layerMask2.value))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, 1f, lineOfSightMask2.value))
 		{
 			if (DESTROYEDsound)
 			{

@@ -56,7 +56,6 @@ public class WaterHatkickAttack : MonoBehaviour
 	{
 		if (Icosphere.gameObject.CompareTag("Icosphere"))
 		{
-			GameObject gameObject = GameObject.Find("Icosphere");
 			StartCoroutine(Destroyed());
 		}
 	}
@@ -68,11 +67,9 @@ public class WaterHatkickAttack : MonoBehaviour
 	public virtual IEnumerator Destroyed()
 	{
 		GameObject PowerBall = GameObject.Find("Icosphere");
-		GameObject GO = PowerBall;
-		Transform GO1 = HatkickPrefab;
 		GameObject HexinHex2 = GameObject.Find("Hex in Hex2");
 		ThirdPersonControllerWATER HexinHex2Script = (ThirdPersonControllerWATER)HexinHex2.GetComponent(typeof(ThirdPersonControllerWATER));
-		GO1.transform.parent = GO.transform;
+		HatkickPrefab.parent = PowerBall.transform;
 		InView = false;
 		yield return new WaitForSeconds(1f);
 		UnityEngine.Object.Destroy(gameObject);
@@ -89,8 +86,6 @@ public class WaterHatkickAttack : MonoBehaviour
 		ThirdPersonControllerWATER thirdPersonControllerWATER = (ThirdPersonControllerWATER)gameObject.GetComponent(typeof(ThirdPersonControllerWATER));
 		WaterHexGUI waterHexGUI = (WaterHexGUI)MainCamera2.GetComponent(typeof(WaterHexGUI));
 		RaycastHit hitInfo = default(RaycastHit);
-		LayerMask layerMask = lineOfSightMask;
-		LayerMask layerMask2 = lineOfSightMask2;
 		AudioSource audioSource = (AudioSource)GetComponent(typeof(AudioSource));
 		if (RuntimeServices.EqualityOperator(OutOfView, true))
 		{
@@ -98,7 +93,7 @@ public class WaterHatkickAttack : MonoBehaviour
 		}
 		// Moves HatkickPrefab at translation units per second while the player is within
 		// SpotDistance ahead.
-		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, SpotDistance, layerMask.value))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, SpotDistance, lineOfSightMask.value))
 		{
 			HatkickPrefab.transform.Translate(0f, 0f, translation * Time.deltaTime);
 			InView = true;
@@ -113,7 +108,7 @@ public class WaterHatkickAttack : MonoBehaviour
 		}
 		// Contact range check; non-grabbing enemies self-destruct here, dealing damage only while
 		// in view.
-		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, hitdistance, layerMask.value))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, hitdistance, lineOfSightMask.value))
 		{
 			if (Hatkick)
 			{
@@ -141,7 +136,7 @@ public class WaterHatkickAttack : MonoBehaviour
 		}
 		// Anything on lineOfSightMask2 within 1 unit keeps InView off; the sound and Destroyed start
 		// on the first such frame only.
-		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, 1f, layerMask2.value))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, 1f, lineOfSightMask2.value))
 		{
 			InView = false;
 			if (!Destroying)
@@ -174,11 +169,10 @@ public class WaterHatkickAttack : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator HatHold()
 	{
-		bool ToF = true;
 		GameObject HexinHex2 = GameObject.Find("Hex in Hex2");
 		ThirdPersonControllerWATER HexinHex2Script = (ThirdPersonControllerWATER)HexinHex2.GetComponent(typeof(ThirdPersonControllerWATER));
 		yield return new WaitForSeconds(0.5f);
-		if (InView == ToF)
+		if (InView == true)
 		{
 			HexinHex2Script.StartCoroutine(HexinHex2Script.HELD());
 			if (Input.GetButton("Fire1"))

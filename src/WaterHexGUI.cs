@@ -322,7 +322,6 @@ public class WaterHexGUI : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		string text = ItemCount.ToString();
 		GUI.Box(new Rect(Screen.width - 100, 0f, 100f, 100f), new GUIContent(text, ItemTexture));
 		if (curHealth > 98)
@@ -390,7 +389,7 @@ public class WaterHexGUI : MonoBehaviour
 		{
 			GUI.Button(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 100, 100f, 100f), "PAUSE");
 		}
-		if (SprintActiveNotify == flag)
+		if (SprintActiveNotify == true)
 		{
 			GUI.Button(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 100, 200f, 80f), "Hex Can Now Sprint!");
 		}
