@@ -188,22 +188,22 @@ public class HexAnimation : MonoBehaviour {
 				// value.
 				if (Input.GetAxisRaw("Horizontal") > 0.01f) {
 					foreach (AnimationState state in animation) {
-						state.speed = ((float)Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + (float)Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f);
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
 					}
 				}
 				if (Input.GetAxisRaw("Horizontal") < - 0.01f) {
 					foreach (AnimationState state2 in animation) {
-						state2.speed = ((float)Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + (float)Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f);
+						state2.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
 					}
 				}
 				if (Input.GetAxisRaw("Vertical") > 0.01f) {
 					foreach (AnimationState state3 in animation) {
-						state3.speed = ((float)Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + (float)Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f);
+						state3.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
 					}
 				}
 				if (Input.GetAxisRaw("Vertical") < - 0.01f) {
 					foreach (AnimationState state4 in animation) {
-						state4.speed = ((float)Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + (float)Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f);
+						state4.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
 					}
 				}
 				//WALKING
@@ -389,22 +389,22 @@ public class HexAnimation : MonoBehaviour {
 				
 				if (Input.GetAxisRaw("Horizontal") > 0.01f) {
 					foreach (AnimationState state15 in animation) {
-						state15.speed = ((float)Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + (float)Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f);
+						state15.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
 					}
 				}
 				if (Input.GetAxisRaw("Horizontal") < - 0.01f) {
 					foreach (AnimationState state16 in animation) {
-						state16.speed = ((float)Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + (float)Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f);
+						state16.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
 					}
 				}
 				if (Input.GetAxisRaw("Vertical") > 0.01f) {
 					foreach (AnimationState state17 in animation) {
-						state17.speed = ((float)Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + (float)Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f);
+						state17.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
 					}
 				}
 				if (Input.GetAxisRaw("Vertical") < - 0.01f) {
 					foreach (AnimationState state18 in animation) {
-						state18.speed = ((float)Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + (float)Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f);
+						state18.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
 					}
 				}
 				//WALKING

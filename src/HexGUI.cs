@@ -153,7 +153,7 @@ public class HexGUI : MonoBehaviour
 
 	public virtual void DoFireHit()
 	{
-		if ((bool)HitSound)
+		if (HitSound)
 		{
 			AudioSource.PlayClipAtPoint(HitSound, transform.position, soundVolume);
 		}
@@ -172,7 +172,7 @@ public class HexGUI : MonoBehaviour
 
 	public virtual void DoHatKickHit()
 	{
-		if ((bool)HitSound)
+		if (HitSound)
 		{
 			AudioSource.PlayClipAtPoint(HitSound, transform.position, soundVolume);
 		}
@@ -186,7 +186,7 @@ public class HexGUI : MonoBehaviour
 
 	public virtual void DoSmallHit()
 	{
-		if ((bool)HitSound)
+		if (HitSound)
 		{
 			AudioSource.PlayClipAtPoint(HitSound, transform.position, soundVolume);
 		}
@@ -264,12 +264,12 @@ public class HexGUI : MonoBehaviour
 		}
 		if (Paused == 1)
 		{
-			((Behaviour)audioSource).enabled = true;
+			audioSource.enabled = true;
 			Time.timeScale = 1f;
 		}
 		if (Paused == 0)
 		{
-			((Behaviour)audioSource).enabled = false;
+			audioSource.enabled = false;
 			// A timeScale of 0 stops WaitForSeconds, so message timers started before the pause
 			// wait until play resumes.
 			Time.timeScale = 0f;
@@ -281,7 +281,7 @@ public class HexGUI : MonoBehaviour
 		// Pausing is blocked while the end message is shown.
 		if (Input.GetButtonUp("Start") && !EndMessage)
 		{
-			if ((bool)PauseSound)
+			if (PauseSound)
 			{
 				AudioSource.PlayClipAtPoint(PauseSound, transform.position, soundVolume);
 			}
@@ -315,32 +315,32 @@ public class HexGUI : MonoBehaviour
 		}
 		if (ItemUp)
 		{
-			curHealth = (int)((float)curHealth + 2f);
+			curHealth += 2;
 			ItemUp = false;
 		}
 		if (ItemPlus)
 		{
-			curHealth = (int)((float)curHealth + 10f);
+			curHealth += 10;
 			ItemPlus = false;
 		}
 		if (FireHit)
 		{
-			curHealth = (int)((float)curHealth - 8f);
+			curHealth -= 8;
 			FireHit = false;
 		}
 		if (HatKickHit)
 		{
-			curHealth = (int)((float)curHealth - 10f);
+			curHealth -= 10;
 			HatKickHit = false;
 		}
 		if (CrushHit)
 		{
-			curHealth = (int)((float)curHealth - 5f);
+			curHealth -= 5;
 			CrushHit = false;
 		}
 		if (SmallHit)
 		{
-			curHealth = (int)((float)curHealth - 1f);
+			curHealth -= 1;
 			SmallHit = false;
 		}
 		// LevelReset is set one frame after health reaches 0 and reloads the scene on the
@@ -444,7 +444,7 @@ public class HexGUI : MonoBehaviour
 		// Level Select button never appear.
 		if (!btnTexture)
 		{
-			Debug.LogError((object)"Please assign a texture on the inspector");
+			Debug.LogError("Please assign a texture on the inspector");
 			return;
 		}
 		if (GameSaved)

@@ -105,46 +105,36 @@ public class HexWaterAnimation : MonoBehaviour
             // Speeds are reset to 1 first so that a stick at rest plays at normal rate. Each axis
             // test below then overwrites every clip with the same combined value. For example,
             // Horizontal 0.5 and Vertical 0.5 gives 0.5*2 + 0.5*2 = 2.
-            var enumerator = animation.GetEnumerator();
-            while (enumerator.MoveNext())
+            foreach (AnimationState state in animation)
             {
-                AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
-                x.speed = 1;
+                state.speed = 1;
             }
             if (Input.GetAxisRaw("Horizontal") > 0.01f)
             {
-                var enumerator_2 = animation.GetEnumerator();
-                while (enumerator_2.MoveNext())
+                foreach (AnimationState state in animation)
                 {
-                    AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_2.Current, typeof(AnimationState));
-                    x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
+                    state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
                 }
             }
             if (Input.GetAxisRaw("Horizontal") < -0.01f)
             {
-                var enumerator_3 = animation.GetEnumerator();
-                while (enumerator_3.MoveNext())
+                foreach (AnimationState state in animation)
                 {
-                    AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_3.Current, typeof(AnimationState));
-                    x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
+                    state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
                 }
             }
             if (Input.GetAxisRaw("Vertical") > 0.01f)
             {
-                var enumerator_4 = animation.GetEnumerator();
-                while (enumerator_4.MoveNext())
+                foreach (AnimationState state in animation)
                 {
-                    AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_4.Current, typeof(AnimationState));
-                    x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
+                    state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
                 }
             }
             if (Input.GetAxisRaw("Vertical") < -0.01f)
             {
-                var enumerator_5 = animation.GetEnumerator();
-                while (enumerator_5.MoveNext())
+                foreach (AnimationState state in animation)
                 {
-                    AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_5.Current, typeof(AnimationState));
-                    x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
+                    state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
                 }
             }
             // GetAxis is smoothed while the speed above uses GetAxisRaw. Past 0.2 on either axis
@@ -182,46 +172,36 @@ public class HexWaterAnimation : MonoBehaviour
             // factor.
             if (!SlowSwim && !FastSwim && !Powerballing)
             {
-                var enumerator_6 = animation.GetEnumerator();
-                while (enumerator_6.MoveNext())
+                foreach (AnimationState state in animation)
                 {
-                    AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_6.Current, typeof(AnimationState));
-                    x.speed = 1;
+                    state.speed = 1;
                 }
                 if (Input.GetAxisRaw("Horizontal") > 0.01f)
                 {
-                    var enumerator_7 = animation.GetEnumerator();
-                    while (enumerator_7.MoveNext())
+                    foreach (AnimationState state in animation)
                     {
-                        AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_7.Current, typeof(AnimationState));
-                        x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
+                        state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
                     }
                 }
                 if (Input.GetAxisRaw("Horizontal") < -0.01f)
                 {
-                    var enumerator_8 = animation.GetEnumerator();
-                    while (enumerator_8.MoveNext())
+                    foreach (AnimationState state in animation)
                     {
-                        AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_8.Current, typeof(AnimationState));
-                        x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
+                        state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
                     }
                 }
                 if (Input.GetAxisRaw("Vertical") > 0.01f)
                 {
-                    var enumerator_9 = animation.GetEnumerator();
-                    while (enumerator_9.MoveNext())
+                    foreach (AnimationState state in animation)
                     {
-                        AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_9.Current, typeof(AnimationState));
-                        x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
+                        state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
                     }
                 }
                 if (Input.GetAxisRaw("Vertical") < -0.01f)
                 {
-                    var enumerator_10 = animation.GetEnumerator();
-                    while (enumerator_10.MoveNext())
+                    foreach (AnimationState state in animation)
                     {
-                        AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_10.Current, typeof(AnimationState));
-                        x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
+                        state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 2 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 2;
                     }
                 }
                 if (Input.GetAxis("Horizontal") < -0.2f || Input.GetAxis("Vertical") < -0.2f || Input.GetAxis("Horizontal") > 0.2f || Input.GetAxis("Vertical") > 0.2f)
@@ -248,48 +228,38 @@ public class HexWaterAnimation : MonoBehaviour
             }
             if (SlowSwim)
             {
-                var enumerator_11 = animation.GetEnumerator();
-                while (enumerator_11.MoveNext())
+                foreach (AnimationState state in animation)
                 {
-                    AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_11.Current, typeof(AnimationState));
-                    x.speed = 1;
+                    state.speed = 1;
                 }
                 if (Input.GetAxisRaw("Horizontal") > 0.01f)
                 {
-                    var enumerator_12 = animation.GetEnumerator();
-                    while (enumerator_12.MoveNext())
+                    foreach (AnimationState state in animation)
                     {
-                        AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_12.Current, typeof(AnimationState));
                         // The slow pace uses a factor of 0.7, so Horizontal 1 and Vertical 0 gives
                         // speed 0.7.
-                        x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.7f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.7f;
+                        state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.7f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.7f;
                     }
                 }
                 if (Input.GetAxisRaw("Horizontal") < -0.01f)
                 {
-                    var enumerator_13 = animation.GetEnumerator();
-                    while (enumerator_13.MoveNext())
+                    foreach (AnimationState state in animation)
                     {
-                        AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_13.Current, typeof(AnimationState));
-                        x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.7f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.7f;
+                        state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.7f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.7f;
                     }
                 }
                 if (Input.GetAxisRaw("Vertical") > 0.01f)
                 {
-                    var enumerator_14 = animation.GetEnumerator();
-                    while (enumerator_14.MoveNext())
+                    foreach (AnimationState state in animation)
                     {
-                        AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_14.Current, typeof(AnimationState));
-                        x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.7f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.7f;
+                        state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.7f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.7f;
                     }
                 }
                 if (Input.GetAxisRaw("Vertical") < -0.01f)
                 {
-                    var enumerator_15 = animation.GetEnumerator();
-                    while (enumerator_15.MoveNext())
+                    foreach (AnimationState state in animation)
                     {
-                        AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_15.Current, typeof(AnimationState));
-                        x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.7f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.7f;
+                        state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.7f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.7f;
                     }
                 }
                 if (Input.GetAxis("Horizontal") < -0.2f || Input.GetAxis("Vertical") < -0.2f || Input.GetAxis("Horizontal") > 0.2f || Input.GetAxis("Vertical") > 0.2f)
@@ -316,48 +286,38 @@ public class HexWaterAnimation : MonoBehaviour
             }
             if (FastSwim)
             {
-                var enumerator_16 = animation.GetEnumerator();
-                while (enumerator_16.MoveNext())
+                foreach (AnimationState state in animation)
                 {
-                    AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_16.Current, typeof(AnimationState));
-                    x.speed = 1;
+                    state.speed = 1;
                 }
                 if (Input.GetAxisRaw("Horizontal") > 0.01f)
                 {
-                    var enumerator_17 = animation.GetEnumerator();
-                    while (enumerator_17.MoveNext())
+                    foreach (AnimationState state in animation)
                     {
-                        AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_17.Current, typeof(AnimationState));
                         // The fast pace uses a factor of 4, so Horizontal 0.5 and Vertical 0.5
                         // gives speed 4.
-                        x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 4 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 4;
+                        state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 4 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 4;
                     }
                 }
                 if (Input.GetAxisRaw("Horizontal") < -0.01f)
                 {
-                    var enumerator_18 = animation.GetEnumerator();
-                    while (enumerator_18.MoveNext())
+                    foreach (AnimationState state in animation)
                     {
-                        AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_18.Current, typeof(AnimationState));
-                        x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 4 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 4;
+                        state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 4 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 4;
                     }
                 }
                 if (Input.GetAxisRaw("Vertical") > 0.01f)
                 {
-                    var enumerator_19 = animation.GetEnumerator();
-                    while (enumerator_19.MoveNext())
+                    foreach (AnimationState state in animation)
                     {
-                        AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_19.Current, typeof(AnimationState));
-                        x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 4 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 4;
+                        state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 4 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 4;
                     }
                 }
                 if (Input.GetAxisRaw("Vertical") < -0.01f)
                 {
-                    var enumerator_20 = animation.GetEnumerator();
-                    while (enumerator_20.MoveNext())
+                    foreach (AnimationState state in animation)
                     {
-                        AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_20.Current, typeof(AnimationState));
-                        x.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 4 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 4;
+                        state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 4 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 4;
                     }
                 }
                 if (Input.GetAxis("Horizontal") < -0.2f || Input.GetAxis("Vertical") < -0.2f || Input.GetAxis("Horizontal") > 0.2f || Input.GetAxis("Vertical") > 0.2f)
@@ -386,11 +346,9 @@ public class HexWaterAnimation : MonoBehaviour
             // 0.24-second window at speed 1.
             if (Powerballing == true)
             {
-                var enumerator_21 = animation.GetEnumerator();
-                while (enumerator_21.MoveNext())
+                foreach (AnimationState state in animation)
                 {
-                    AnimationState x = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator_21.Current, typeof(AnimationState));
-                    x.speed = 1;
+                    state.speed = 1;
                 }
                 // Clearing these flags lasts only until the next frame, because both are
                 // recomputed from ZAxis at the top of Update.

@@ -19,7 +19,7 @@ public class JumppadForMesh : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		ThirdPersonControllerEDIT controller = ((ThirdPersonControllerEDIT)col.GetComponent(typeof(ThirdPersonControllerEDIT)));
+		ThirdPersonControllerEDIT controller = (ThirdPersonControllerEDIT)col.GetComponent(typeof(ThirdPersonControllerEDIT));
 		if (controller != null)
 		{
 			if (sound)
@@ -36,10 +36,10 @@ public class JumppadForMesh : MonoBehaviour
 	/// </summary>
 	public virtual void Reset()
 	{
-		if (RuntimeServices.EqualityOperator(((object)collider), null))
+		if (RuntimeServices.EqualityOperator(collider, null))
 		{
 			gameObject.AddComponent(typeof(MeshCollider));
 		}
-		RuntimeServices.SetProperty(((object)collider), "isTrigger", true);
+		RuntimeServices.SetProperty(collider, "isTrigger", true);
 	}
 }

@@ -52,7 +52,7 @@ public class LadderSimplified : MonoBehaviour
 			// handling here.
 			if (!Jumping)
 			{
-				RuntimeServices.SetProperty(((object)this.GetComponent(typeof(Fanx90side))), "enabled", true);
+				RuntimeServices.SetProperty(this.GetComponent(typeof(Fanx90side)), "enabled", true);
 				HexAnimation.DoClimbAnimate();
 				ThirdPersonControllerEDIT.HaltGravity();
 				HEX.transform.Translate(directionUp * speed * Time.deltaTime);
@@ -87,33 +87,33 @@ public class LadderSimplified : MonoBehaviour
 						{
 							if (!(Input.GetAxis("Vertical") >= 0.2f))
 							{
-								RuntimeServices.SetProperty(((object)this.GetComponent(typeof(Fanx90side))), "enabled", false);
+								RuntimeServices.SetProperty(this.GetComponent(typeof(Fanx90side)), "enabled", false);
 								HEX.transform.Translate(directionUp * speed * Time.deltaTime);
 							}
 							else
 							{
 								if (!(Input.GetAxis("Vertical") >= -0.2f))
 								{
-									RuntimeServices.SetProperty(((object)this.GetComponent(typeof(Fanx90side))), "enabled", false);
+									RuntimeServices.SetProperty(this.GetComponent(typeof(Fanx90side)), "enabled", false);
 									HEX.transform.Translate(directionBack * speed * Time.deltaTime);
 								}
 								else
 								{
 									if (!(Input.GetAxis("Horizontal") <= 0.2f))
 									{
-										RuntimeServices.SetProperty(((object)this.GetComponent(typeof(Fanx90side))), "enabled", false);
+										RuntimeServices.SetProperty(this.GetComponent(typeof(Fanx90side)), "enabled", false);
 										HEX.transform.Translate(directionRight * 0.02f);
 									}
 									else
 									{
 										if (!(Input.GetAxis("Horizontal") >= -0.2f))
 										{
-											RuntimeServices.SetProperty(((object)this.GetComponent(typeof(Fanx90side))), "enabled", false);
+											RuntimeServices.SetProperty(this.GetComponent(typeof(Fanx90side)), "enabled", false);
 											HEX.transform.Translate(directionLeft * 0.02f);
 										}
 										else
 										{
-											RuntimeServices.SetProperty(((object)this.GetComponent(typeof(Fanx90side))), "enabled", false);
+											RuntimeServices.SetProperty(this.GetComponent(typeof(Fanx90side)), "enabled", false);
 										}
 									}
 								}
@@ -167,7 +167,7 @@ public class LadderSimplified : MonoBehaviour
 			}
 			if (!Jumping)
 			{
-				RuntimeServices.SetProperty(((object)this.GetComponent(typeof(Fanx90side))), "enabled", true);
+				RuntimeServices.SetProperty(this.GetComponent(typeof(Fanx90side)), "enabled", true);
 				ThirdPersonControllerEDIT.HaltGravity();
 				HexAnimation.DoClimbAnimate();
 				// A new LadderAnimate coroutine is started on every frame the player is on the
@@ -176,7 +176,7 @@ public class LadderSimplified : MonoBehaviour
 			}
 			if (Jumping == true)
 			{
-				RuntimeServices.SetProperty(((object)this.GetComponent(typeof(Fanx90side))), "enabled", false);
+				RuntimeServices.SetProperty(this.GetComponent(typeof(Fanx90side)), "enabled", false);
 				ThirdPersonControllerEDIT.ResumeGravity();
 			}
 			this.transform.Rotate(Vector3.right * 0.00001f * Time.deltaTime);
@@ -184,35 +184,35 @@ public class LadderSimplified : MonoBehaviour
 			{
 				if (!(Input.GetAxis("Vertical") <= 0.2f))
 				{
-					RuntimeServices.SetProperty(((object)this.GetComponent(typeof(Fanx90side))), "enabled", true);
+					RuntimeServices.SetProperty(this.GetComponent(typeof(Fanx90side)), "enabled", true);
 				}
 				else
 				{
 					if (!(Input.GetAxis("Vertical") >= 0.2f))
 					{
-						RuntimeServices.SetProperty(((object)this.GetComponent(typeof(Fanx90side))), "enabled", false);
+						RuntimeServices.SetProperty(this.GetComponent(typeof(Fanx90side)), "enabled", false);
 					}
 					else
 					{
 						if (!(Input.GetAxis("Vertical") >= -0.2f))
 						{
-							RuntimeServices.SetProperty(((object)this.GetComponent(typeof(Fanx90side))), "enabled", false);
+							RuntimeServices.SetProperty(this.GetComponent(typeof(Fanx90side)), "enabled", false);
 						}
 						else
 						{
 							if (!(Input.GetAxis("Horizontal") <= 0.2f))
 							{
-								RuntimeServices.SetProperty(((object)this.GetComponent(typeof(Fanx90side))), "enabled", false);
+								RuntimeServices.SetProperty(this.GetComponent(typeof(Fanx90side)), "enabled", false);
 							}
 							else
 							{
 								if (!(Input.GetAxis("Horizontal") >= -0.2f))
 								{
-									RuntimeServices.SetProperty(((object)this.GetComponent(typeof(Fanx90side))), "enabled", false);
+									RuntimeServices.SetProperty(this.GetComponent(typeof(Fanx90side)), "enabled", false);
 								}
 								else
 								{
-									RuntimeServices.SetProperty(((object)this.GetComponent(typeof(Fanx90side))), "enabled", false);
+									RuntimeServices.SetProperty(this.GetComponent(typeof(Fanx90side)), "enabled", false);
 								}
 							}
 						}

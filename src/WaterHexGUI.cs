@@ -129,7 +129,7 @@ public class WaterHexGUI : MonoBehaviour
 
 	public virtual void DoFireHit()
 	{
-		if ((bool)HitSound)
+		if (HitSound)
 		{
 			AudioSource.PlayClipAtPoint(HitSound, transform.position, soundVolume);
 		}
@@ -148,7 +148,7 @@ public class WaterHexGUI : MonoBehaviour
 
 	public virtual void DoHatKickHit()
 	{
-		if ((bool)HitSound)
+		if (HitSound)
 		{
 			AudioSource.PlayClipAtPoint(HitSound, transform.position, soundVolume);
 		}
@@ -162,7 +162,7 @@ public class WaterHexGUI : MonoBehaviour
 
 	public virtual void DoSmallHit()
 	{
-		if ((bool)HitSound)
+		if (HitSound)
 		{
 			AudioSource.PlayClipAtPoint(HitSound, transform.position, soundVolume);
 		}
@@ -220,12 +220,12 @@ public class WaterHexGUI : MonoBehaviour
 		}
 		if (Paused == 1)
 		{
-			((Behaviour)audioSource).enabled = true;
+			audioSource.enabled = true;
 			Time.timeScale = 1f;
 		}
 		if (Paused == 0)
 		{
-			((Behaviour)audioSource).enabled = false;
+			audioSource.enabled = false;
 			Time.timeScale = 0f;
 		}
 		if (Paused < 0)
@@ -235,7 +235,7 @@ public class WaterHexGUI : MonoBehaviour
 		// Unlike HexGUI, there is no end-message guard, so Start can always toggle pause.
 		if (Input.GetButtonUp("Start"))
 		{
-			if ((bool)PauseSound)
+			if (PauseSound)
 			{
 				AudioSource.PlayClipAtPoint(PauseSound, transform.position, soundVolume);
 			}
@@ -269,32 +269,32 @@ public class WaterHexGUI : MonoBehaviour
 		}
 		if (ItemUp)
 		{
-			curHealth = (int)((float)curHealth + 2f);
+			curHealth += 2;
 			ItemUp = false;
 		}
 		if (ItemPlus)
 		{
-			curHealth = (int)((float)curHealth + 10f);
+			curHealth += 10;
 			ItemPlus = false;
 		}
 		if (FireHit)
 		{
-			curHealth = (int)((float)curHealth - 8f);
+			curHealth -= 8;
 			FireHit = false;
 		}
 		if (HatKickHit)
 		{
-			curHealth = (int)((float)curHealth - 10f);
+			curHealth -= 10;
 			HatKickHit = false;
 		}
 		if (CrushHit)
 		{
-			curHealth = (int)((float)curHealth - 5f);
+			curHealth -= 5;
 			CrushHit = false;
 		}
 		if (SmallHit)
 		{
-			curHealth = (int)((float)curHealth - 1f);
+			curHealth -= 1;
 			SmallHit = false;
 		}
 		if (LevelReset)
@@ -378,7 +378,7 @@ public class WaterHexGUI : MonoBehaviour
 		// button.
 		if (!btnTexture)
 		{
-			Debug.LogError((object)"Please assign a texture on the inspector");
+			Debug.LogError("Please assign a texture on the inspector");
 			return;
 		}
 		if (GameSaved)

@@ -1,5 +1,5 @@
 // A small working replacement for Boo.Lang.Runtime.RuntimeServices, the runtime of the scripts
-// that were decompiled from UnityScript (Boo.Lang is not served by NuGet): the three members the
+// that were decompiled from UnityScript (Boo.Lang is not served by NuGet): the two members the
 // scripts call.
 using System;
 using System.Reflection;
@@ -34,9 +34,5 @@ namespace Boo.Lang.Runtime
 		/// <summary>Sets a property by name.</summary>
 		public static void SetProperty(object target, string name, object value) =>
 			target.GetType().GetProperty(name).SetValue(target, value);
-
-		/// <summary>The value converted to the type asked.</summary>
-		public static object Coerce(object value, Type toType) =>
-			value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
 	}
 }
