@@ -10,13 +10,13 @@ public class DestroyOnTriggerEnter : MonoBehaviour {
 	public bool ThisToo;
 	
 	public void OnTriggerEnter () {
-		GameObject x = GameObject.Find(ToDestroy2);
-		GameObject y = GameObject.Find(ToDestroy4);
+		GameObject ToDestroy2Object = GameObject.Find(ToDestroy2);
+		GameObject ToDestroy4Object = GameObject.Find(ToDestroy4);
 	
 		Destroy(ToDestroy);
-		Destroy(x);
+		Destroy(ToDestroy2Object);
 		Destroy(ToDestroy3);
-		Destroy(y);
+		Destroy(ToDestroy4Object);
 		
 		// Destroying this object last still lets the destroys above complete, as Unity defers
 		// destruction to the end of the frame.

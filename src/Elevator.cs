@@ -36,8 +36,8 @@ public class Elevator : MonoBehaviour {
 	}
 	
 	public void OnTriggerEnter () {
-		GameObject x = GameObject.Find("Hex in Hex2");
-		ThirdPersonControllerEDIT thirdPersonControllerEDIT = x.GetComponent("ThirdPersonControllerEDIT") as ThirdPersonControllerEDIT;
+		GameObject HexinHex2 = GameObject.Find("Hex in Hex2");
+		ThirdPersonControllerEDIT thirdPersonControllerEDIT = HexinHex2.GetComponent("ThirdPersonControllerEDIT") as ThirdPersonControllerEDIT;
 		
 		// Parenting makes the rider follow the platform's movement without its own input.
 		Hex.transform.parent = platform.transform;

@@ -12,16 +12,16 @@ public class Elevator2 : MonoBehaviour {
 	public void Update () {
 	
 	// GetComponent runs every frame; MainLedge must carry an Elevator component.
-	Elevator Objec = MainLedge.GetComponent("Elevator") as Elevator;
+	Elevator elevator = MainLedge.GetComponent("Elevator") as Elevator;
 	
 	RaycastHit hit;
 	
 		if (Physics.Raycast (transform.position, transform.TransformDirection (Vector3.forward), out hit, SpotDistance, lineOfSightMask)) On = true;
 		else On = false;
 		
-		if (On == true) Objec.enabled = true;
+		if (On == true) elevator.enabled = true;
 		
-		if (On == false) Objec.enabled = false;
+		if (On == false) elevator.enabled = false;
 		
 	}
 }

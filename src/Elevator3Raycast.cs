@@ -12,8 +12,8 @@ public class Elevator3Raycast : MonoBehaviour {
 
 	public void Update () {
 	
-	GameObject x = GameObject.Find("Hex in Hex2");
-	ThirdPersonControllerEDIT thirdPersonControllerEDIT = x.GetComponent("ThirdPersonControllerEDIT") as ThirdPersonControllerEDIT;
+	GameObject HexinHex2 = GameObject.Find("Hex in Hex2");
+	ThirdPersonControllerEDIT thirdPersonControllerEDIT = HexinHex2.GetComponent("ThirdPersonControllerEDIT") as ThirdPersonControllerEDIT;
 	
 	RaycastHit hit;
 	

@@ -83,8 +83,8 @@ public class FireAttack : MonoBehaviour
 
 	public virtual void Update()
 	{
-		GameObject gameObject = GameObject.Find("Hex in Hex2");
-		ThirdPersonControllerEDIT thirdPersonControllerEDIT = (ThirdPersonControllerEDIT)gameObject.GetComponent(typeof(ThirdPersonControllerEDIT));
+		GameObject HexinHex2 = GameObject.Find("Hex in Hex2");
+		ThirdPersonControllerEDIT thirdPersonControllerEDIT = (ThirdPersonControllerEDIT)HexinHex2.GetComponent(typeof(ThirdPersonControllerEDIT));
 		HexGUI hexGUI = (HexGUI)MainCamera2.GetComponent(typeof(HexGUI));
 		RaycastHit hitInfo = default(RaycastHit);
 		AudioSource audioSource = (AudioSource)GetComponent(typeof(AudioSource));
@@ -131,7 +131,7 @@ public class FireAttack : MonoBehaviour
 					hexGUI.DoFireHit();
 					HEXfbx.animation.Play("gothit");
 				}
-				UnityEngine.Object.Destroy(this.gameObject);
+				UnityEngine.Object.Destroy(gameObject);
 			}
 		}
 		else

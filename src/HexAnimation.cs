@@ -192,18 +192,18 @@ public class HexAnimation : MonoBehaviour {
 					}
 				}
 				if (Input.GetAxisRaw("Horizontal") < - 0.01f) {
-					foreach (AnimationState state2 in animation) {
-						state2.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
+					foreach (AnimationState state in animation) {
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
 					}
 				}
 				if (Input.GetAxisRaw("Vertical") > 0.01f) {
-					foreach (AnimationState state3 in animation) {
-						state3.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
+					foreach (AnimationState state in animation) {
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
 					}
 				}
 				if (Input.GetAxisRaw("Vertical") < - 0.01f) {
-					foreach (AnimationState state4 in animation) {
-						state4.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
+					foreach (AnimationState state in animation) {
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
 					}
 				}
 				//WALKING
@@ -243,8 +243,8 @@ public class HexAnimation : MonoBehaviour {
 			}
 			//JUMPING
 			if (Jumping == true) {
-				foreach (AnimationState state5 in animation) {
-					state5.speed = 1;
+				foreach (AnimationState state in animation) {
+					state.speed = 1;
 				}
 				Running = false;
 				Creeping = false;
@@ -255,8 +255,8 @@ public class HexAnimation : MonoBehaviour {
 			}
 			//POWERBALLING
 			if (Powerballing == true) {
-				foreach (AnimationState state6 in animation) {
-					state6.speed = 1;
+				foreach (AnimationState state in animation) {
+					state.speed = 1;
 				}
 				// Clearing Jumping ends the jump state early, since only JumpingTEMP sets it true
 				// again.
@@ -277,23 +277,23 @@ public class HexAnimation : MonoBehaviour {
 				if (Running == true) {
 					// Sprint scales by 3, so a full stick on one axis gives speed 3.
 					if (Input.GetAxisRaw("Horizontal") > 0.01f) {
-						foreach (AnimationState state7 in animation) {
-							state7.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
+						foreach (AnimationState state in animation) {
+							state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
 						}
 					}
 					if (Input.GetAxisRaw("Horizontal") < - 0.01f) {
-						foreach (AnimationState state8 in animation) {
-							state8.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
+						foreach (AnimationState state in animation) {
+							state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
 						}
 					}
 					if (Input.GetAxisRaw("Vertical") > 0.01f) {
-						foreach (AnimationState state9 in animation) {
-							state9.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
+						foreach (AnimationState state in animation) {
+							state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
 						}
 					}
 					if (Input.GetAxisRaw("Vertical") < - 0.01f) {
-						foreach (AnimationState state10 in animation) {
-							state10.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
+						foreach (AnimationState state in animation) {
+							state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
 						}
 					}
 					//WALKING
@@ -330,23 +330,23 @@ public class HexAnimation : MonoBehaviour {
 				if (Creeping == true) {
 					// Creep scales by 0.5, so a full stick on one axis gives speed 0.5.
 					if (Input.GetAxisRaw("Horizontal") > 0.01f) {
-						foreach (AnimationState state11 in animation) {
-							state11.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
+						foreach (AnimationState state in animation) {
+							state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
 						}
 					}
 					if (Input.GetAxisRaw("Horizontal") < - 0.01f) {
-						foreach (AnimationState state12 in animation) {
-							state12.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
+						foreach (AnimationState state in animation) {
+							state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
 						}
 					}
 					if (Input.GetAxisRaw("Vertical") > 0.01f) {
-						foreach (AnimationState state13 in animation) {
-							state13.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
+						foreach (AnimationState state in animation) {
+							state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
 						}
 					}
 					if (Input.GetAxisRaw("Vertical") < - 0.01f) {
-						foreach (AnimationState state14 in animation) {
-							state14.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
+						foreach (AnimationState state in animation) {
+							state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
 						}
 					}
 					//WALKING
@@ -388,23 +388,23 @@ public class HexAnimation : MonoBehaviour {
 			if (!(Running) && !(Creeping) && !(Jumping) && !(Powerballing)) {
 				
 				if (Input.GetAxisRaw("Horizontal") > 0.01f) {
-					foreach (AnimationState state15 in animation) {
-						state15.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
+					foreach (AnimationState state in animation) {
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
 					}
 				}
 				if (Input.GetAxisRaw("Horizontal") < - 0.01f) {
-					foreach (AnimationState state16 in animation) {
-						state16.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
+					foreach (AnimationState state in animation) {
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
 					}
 				}
 				if (Input.GetAxisRaw("Vertical") > 0.01f) {
-					foreach (AnimationState state17 in animation) {
-						state17.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
+					foreach (AnimationState state in animation) {
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
 					}
 				}
 				if (Input.GetAxisRaw("Vertical") < - 0.01f) {
-					foreach (AnimationState state18 in animation) {
-						state18.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
+					foreach (AnimationState state in animation) {
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 1.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 1.5f;
 					}
 				}
 				//WALKING
@@ -443,8 +443,8 @@ public class HexAnimation : MonoBehaviour {
 			}
 			//JUMPING
 			if (Jumping == true) {
-				foreach (AnimationState state19 in animation) {
-					state19.speed = 1;
+				foreach (AnimationState state in animation) {
+					state.speed = 1;
 				}
 				Running = false;
 				Creeping = false;
@@ -455,8 +455,8 @@ public class HexAnimation : MonoBehaviour {
 			}
 			//POWERBALLING
 			if (Powerballing == true) {
-				foreach (AnimationState state20 in animation) {
-					state20.speed = 1;
+				foreach (AnimationState state in animation) {
+					state.speed = 1;
 				}
 				Jumping = false;
 				Running = false;
@@ -469,23 +469,23 @@ public class HexAnimation : MonoBehaviour {
 			
 			if (Running == true) {
 				if (Input.GetAxisRaw("Horizontal") > 0.01f) {
-					foreach (AnimationState state21 in animation) {
-						state21.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
+					foreach (AnimationState state in animation) {
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
 					}
 				}
 				if (Input.GetAxisRaw("Horizontal") < - 0.01f) {
-					foreach (AnimationState state22 in animation) {
-						state22.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
+					foreach (AnimationState state in animation) {
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
 					}
 				}
 				if (Input.GetAxisRaw("Vertical") > 0.01f) {
-					foreach (AnimationState state23 in animation) {
-						state23.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
+					foreach (AnimationState state in animation) {
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
 					}
 				}
 				if (Input.GetAxisRaw("Vertical") < - 0.01f) {
-					foreach (AnimationState state24 in animation) {
-						state24.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
+					foreach (AnimationState state in animation) {
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 3 + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 3;
 					}
 				}
 				//WALKING
@@ -521,23 +521,23 @@ public class HexAnimation : MonoBehaviour {
 			//CREEPING
 			if (Creeping == true) {
 				if (Input.GetAxisRaw("Horizontal") > 0.01f) {
-					foreach (AnimationState state25 in animation) {
-						state25.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
+					foreach (AnimationState state in animation) {
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
 					}
 				}
 				if (Input.GetAxisRaw("Horizontal") < - 0.01f) {
-					foreach (AnimationState state26 in animation) {
-						state26.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
+					foreach (AnimationState state in animation) {
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
 					}
 				}
 				if (Input.GetAxisRaw("Vertical") > 0.01f) {
-					foreach (AnimationState state27 in animation) {
-						state27.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
+					foreach (AnimationState state in animation) {
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
 					}
 				}
 				if (Input.GetAxisRaw("Vertical") < - 0.01f) {
-					foreach (AnimationState state28 in animation) {
-						state28.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
+					foreach (AnimationState state in animation) {
+						state.speed = Mathf.Abs(Input.GetAxisRaw("Horizontal")) * 0.5f + Mathf.Abs(Input.GetAxisRaw("Vertical")) * 0.5f;
 					}
 				}
 				//WALKING

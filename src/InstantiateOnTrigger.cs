@@ -8,9 +8,9 @@ public class InstantiateOnTrigger : MonoBehaviour {
 	public string SomethingElse;
 	
 	public void OnTriggerEnter () {
-		GameObject x = GameObject.Find(SomethingElse);
+		GameObject SomethingElseObject = GameObject.Find(SomethingElse);
 		Instantiate (prefab);
 		Instantiate (Something);
-		Instantiate (x);
+		Instantiate (SomethingElseObject);
 	}
 }

@@ -11,11 +11,11 @@ public class InstantiateOnTriggerTimerEDIT : MonoBehaviour {
 	
 	public void RepeatInstantiation() {
 	
-	GameObject RepeatObjectEDIT = GameObject.Find(Clone);
+	GameObject PreviousClone = GameObject.Find(Clone);
 	
 	if (Repeating == true) {
 	
-	Destroy(RepeatObjectEDIT);
+	Destroy(PreviousClone);
 	Instantiate (RepeatObject);
 
 	

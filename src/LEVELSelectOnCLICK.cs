@@ -51,18 +51,18 @@ public class LEVELSelectOnCLICK : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		int num = PlayerPrefs.GetInt("Level Progress");
-		if (num == level)
+		int progress = PlayerPrefs.GetInt("Level Progress");
+		if (progress == level)
 		{
 			Reached = true;
 			NotReached = false;
 		}
-		if (num > level)
+		if (progress > level)
 		{
 			Reached = true;
 			NotReached = false;
 		}
-		if (num < level)
+		if (progress < level)
 		{
 			Reached = false;
 			NotReached = true;

@@ -82,8 +82,8 @@ public class WaterHatkickAttack : MonoBehaviour
 
 	public virtual void Update()
 	{
-		GameObject gameObject = GameObject.Find("Hex in Hex2");
-		ThirdPersonControllerWATER thirdPersonControllerWATER = (ThirdPersonControllerWATER)gameObject.GetComponent(typeof(ThirdPersonControllerWATER));
+		GameObject HexinHex2 = GameObject.Find("Hex in Hex2");
+		ThirdPersonControllerWATER thirdPersonControllerWATER = (ThirdPersonControllerWATER)HexinHex2.GetComponent(typeof(ThirdPersonControllerWATER));
 		WaterHexGUI waterHexGUI = (WaterHexGUI)MainCamera2.GetComponent(typeof(WaterHexGUI));
 		RaycastHit hitInfo = default(RaycastHit);
 		AudioSource audioSource = (AudioSource)GetComponent(typeof(AudioSource));
@@ -127,7 +127,7 @@ public class WaterHatkickAttack : MonoBehaviour
 					waterHexGUI.DoFireHit();
 					HEXfbx.animation.Play("gothit");
 				}
-				UnityEngine.Object.Destroy(this.gameObject);
+				UnityEngine.Object.Destroy(gameObject);
 			}
 		}
 		else
