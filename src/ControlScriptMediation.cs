@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class ControlScriptMediation : MonoBehaviour
 {
-    public ControlScriptMediation()
-    {
-    }
-
     public virtual void Update()
     {
         // Both controllers are looked up every frame and must both be on this GameObject. A

@@ -186,8 +186,4 @@ public class FireAttack : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

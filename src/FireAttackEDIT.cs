@@ -87,8 +87,4 @@ public class FireAttackEDIT : MonoBehaviour
 			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

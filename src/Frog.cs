@@ -64,8 +64,4 @@ public class Frog : MonoBehaviour
 		transform.Rotate(rotation);
 		UnityEngine.Object.Destroy(gameObject);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

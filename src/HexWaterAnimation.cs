@@ -35,10 +35,6 @@ public class HexWaterAnimation : MonoBehaviour
 
     public bool Hit;
 
-    public HexWaterAnimation()
-    {
-    }
-
     public virtual void Start()
     {
         // Loop is the default for every clip. "gothit", "powerball" and "jumping" are then

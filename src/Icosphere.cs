@@ -25,8 +25,4 @@ public class Icosphere : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

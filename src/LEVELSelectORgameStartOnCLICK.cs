@@ -25,8 +25,4 @@ public class LEVELSelectORgameStartOnCLICK : MonoBehaviour
 			AudioSource.PlayClipAtPoint(sound, transform.position, soundVolume);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

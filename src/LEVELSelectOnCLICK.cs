@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -75,9 +74,5 @@ public class LEVELSelectOnCLICK : MonoBehaviour
 		{
 			renderer.sharedMaterial = originalMaterial;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

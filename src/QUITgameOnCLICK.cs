@@ -4,17 +4,9 @@ using UnityEngine;
 [Serializable]
 public class QUITgameOnCLICK : MonoBehaviour
 {
-	public QUITgameOnCLICK()
-	{
-	}
-
 	public virtual void OnMouseDown()
 	{
 		// Has no effect inside the editor; only builds close.
 		Application.Quit();
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -79,8 +79,4 @@ public class WaterFireAttack : MonoBehaviour
 			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -181,8 +181,4 @@ public class WaterHatkickAttack : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }
