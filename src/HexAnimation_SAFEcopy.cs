@@ -122,9 +122,9 @@ public void StopLadderAnimate () {
 public void Update () {
  if (LadderActive == true){
 		Landed = false;
-		// collisionFlags of zero means the controller touched nothing in its last Move, so the
+		// collisionFlags None means the controller touched nothing in its last Move, so the
 		// character is treated as airborne.
-		if (controller.collisionFlags == 0) {
+		if (controller.collisionFlags == CollisionFlags.None) {
 		Landed = false;
 			StartCoroutine("SteppedOff");
 			// LadderActive is already true here, so SteppedOff is stopped in the same frame it
@@ -149,7 +149,7 @@ public void Update () {
 		
  }
  		if (LadderActive != true){
-		if (controller.collisionFlags == 0) {
+		if (controller.collisionFlags == CollisionFlags.None) {
 			StartCoroutine("SteppedOff");
 		}
 		
