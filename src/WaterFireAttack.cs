@@ -40,7 +40,7 @@ public class WaterFireAttack : MonoBehaviour
 	public virtual void Update()
 	{
 		// Reads WaterHexGUI from waterHexCAM each frame, as the water pickups do.
-		WaterHexGUI hexGUI = (WaterHexGUI)waterHexCAM.GetComponent(typeof(WaterHexGUI));
+		WaterHexGUI waterHexGUI = (WaterHexGUI)waterHexCAM.GetComponent(typeof(WaterHexGUI));
 		RaycastHit hitInfo = default(RaycastHit);
 		// Moves FirePrefab at translation units per second, 5 by default, while the player is
 		// within 14 units ahead.
@@ -52,7 +52,7 @@ public class WaterFireAttack : MonoBehaviour
 		// Contact within hitdistance applies damage and removes the enemy in the same frame.
 		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, hitdistance, lineOfSightMask.value))
 		{
-			hexGUI.DoFireHit();
+			waterHexGUI.DoFireHit();
 			WaterHEXfbs.animation.Play("gothit");
 			UnityEngine.Object.Destroy(gameObject);
 		}
